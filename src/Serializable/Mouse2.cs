@@ -229,6 +229,7 @@ namespace MouseJ.Serializable {
             this.injectionRecords = m.injectionRecords;
             this.isPregnant = m.isPregnant;
             this.AgeReminders = m.AgeReminders;
+            this.WeightRecords = m.WeightRecords;
         }
 
         /// <summary>
@@ -246,6 +247,7 @@ namespace MouseJ.Serializable {
             foreach (InjectionRecord inject in this.injectionRecords) {
                 ret.injectionRecords.Add((InjectionRecord)inject.Clone());
             }
+            ret.WeightRecords = new List<WeightRecord>(this.WeightRecords);
             ret.AgeReminders = new List<AgeReminder>();
             foreach (AgeReminder a in this.AgeReminders) {
                 ret.AgeReminders.Add((AgeReminder)a.Clone());

@@ -67,12 +67,16 @@ namespace MouseJ.Serializable {
         }
 
         /// <summary>
-        /// Parents are cloned, so the copy does not share parent objects with this litter.
+        /// Parents are cloned, so the copy does not share parent objects with this litter. Notes,
+        /// creation date and reminders are copied too.
         /// </summary>
         public override object Clone() {
             return new PupLitter(this.dob, this.fur, this.cageNum,
                 this.father?.Clone() as Serializable.Mouse2,
-                this.mother?.Clone() as Serializable.Mouse2, this.count, this.project);
+                this.mother?.Clone() as Serializable.Mouse2, this.count, this.project) {
+                notes = this.notes, DateCreated = this.DateCreated,
+                AgeReminders = this.AgeReminders.ConvertAll(a => (AgeReminder)a.Clone())
+            };
         }
 
         public override string ToString() {
