@@ -82,8 +82,10 @@ namespace MouseJ
         {
             Data = data;
             ActionLogs = NewActionLog();
-            State.IsDataDirty = false;
+            // A label still being renamed saves its edit when the old view goes.
             ShowData();
+            State.IsDataDirty = false;
+            Renderer.UpdateWindowText();
         }
 
         /// <summary>

@@ -86,13 +86,14 @@ namespace MouseJ.Tests
         /// </summary>
         public static object Call(object target, string method, params object[] args)
         {
-            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            MethodInfo m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(mi => mi.Name == method && mi.GetParameters().Length == args.Length);
             return m.Invoke(target, args);
         }
 
         public static void Click(Control control, MouseButtons button = MouseButtons.Left)
         {
-            Call(control, "OnMouseDown", new MouseEventArgs(button, 1, 5, 5, 0));
+            Call(control, "OnMouseDown", control, new MouseEventArgs(button, 1, 5, 5, 0));
         }
 
         /// <summary>
