@@ -30,6 +30,15 @@ namespace MouseJ.Tests
             TestUtil.Call(label, "textbox_KeyDown", null, new KeyEventArgs(Keys.Return));
         }
 
+        /// <summary>
+        /// Clicks the menu item that the shortcut Ctrl+key stands for.
+        /// </summary>
+        private static void Shortcut(Window window, Keys key)
+        {
+            window.menuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => i.ShortcutKeys == (Keys.Control | key)).PerformClick();
+        }
+
         private static void Menu(Window window, string handler)
         {
             TestUtil.Call(window, handler, null, EventArgs.Empty);
@@ -139,7 +148,7 @@ namespace MouseJ.Tests
         }
 
         [Fact]
-        public void CtrlAndShiftSetTheSelectionModesOnlyWhileKeysAreTaken()
+        public void KeysSetSelectionModesAndUndoOnlyWhileNoTextBoxTakesThem()
         {
             Window window = TestUtil.NewWindow();
             TestUtil.Call(window, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control | Keys.Shift));
@@ -147,9 +156,17 @@ namespace MouseJ.Tests
             TestUtil.Call(window, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
             Assert.False(window.State.CtrlMode || window.State.ShiftMode);
 
-            window.State.RespondsKeys = false;
+            window.State.NewProjButton.PerformClick();
             TestUtil.Call(window, "OnKeyDown", new KeyEventArgs(Keys.ControlKey | Keys.Control));
             Assert.False(window.State.CtrlMode);
+            Shortcut(window, Keys.Z);
+            Assert.Single(window.Data.projects);
+
+            Rename(window.State.ProjectPanels.Single(), "A");
+            Shortcut(window, Keys.Z);
+            Assert.Equal("New Mouseline", window.Data.projects.Single().id);
+            Shortcut(window, Keys.Y);
+            Assert.Equal("A", window.Data.projects.Single().id);
             window.Dispose();
         }
 
