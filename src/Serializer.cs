@@ -54,8 +54,8 @@ namespace MouseJ {
         /// <returns>True if save was successful. False otherwise.</returns>
         public bool Serialize(Data data, String fileName, WindowState state) {
             // Compares full paths, so the same file reached by a different path string counts as a
-            // different file.
-            bool IsCurrent = (FileStrm == null ? "" : FileStrm.Name) == fileName;
+            // different file. A read-only file is not held, so its name is the one last read.
+            bool IsCurrent = (FileStrm == null ? (state.ReadOnly ? this.fileName : "") : FileStrm.Name) == fileName;
             // A read-only session may not overwrite the file it opened, but it may save as a
             // different file.
             if (state.ReadOnly && IsCurrent) { // Saving as the current read-only file
@@ -812,7 +812,8 @@ namespace MouseJ {
         /// <returns>File name or default if there's no file open.</returns>
         public String GetFileName() {
             // Falls back to "colony1" when no file is open.
-            return FileStrm != null ? Path.GetFileNameWithoutExtension(FileStrm.Name) : "colony1";
+            return FileStrm != null ? Path.GetFileNameWithoutExtension(FileStrm.Name)
+                : state.ReadOnly ? Path.GetFileNameWithoutExtension(this.fileName) : "colony1";
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MouseJ.Properties;
@@ -93,9 +94,12 @@ namespace MouseJ
         /// </summary>
         public void Open(string fileName)
         {
+            string current = Serializer.FileStrm?.Name;
             Data data = Serializer.SyncDeserialize(fileName);
             if (data != null)
                 SetData(data);
+            else if (current != null && Serializer.FileStrm == null)
+                Serializer.SyncDeserialize(current); // takes back the file that a cancel let go
             Renderer.UpdateWindowText();
         }
 
@@ -107,6 +111,13 @@ namespace MouseJ
             bool saved = Serializer.Serialize(Data, fileName, State);
             if (saved)
             {
+                // Saving lets go of the file and its user file first; other users are told again
+                // who holds it.
+                if (!File.Exists(UserInfo.GetModifiedName(fileName)))
+                {
+                    new UserInfo(Settings.Default.UserName).Serialize(fileName);
+                    State.CreatedUserFile = true;
+                }
                 State.IsDataDirty = false;
                 lastModifiedLabel.Text = Data.lastModified.ToString() + " by " + Data.lastModifiedUser;
             }

@@ -46,14 +46,19 @@ namespace MouseJ.Tests
             Queue<object> queue = new Queue<object>(answers);
             HashSet<Form> known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 50 };
+            Form seen = null;
             timer.Tick += (s, e) =>
             {
                 Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !known.Contains(f));
-                if (modal == null || queue.Count == 0)
+                // A box is answered on the tick after it is first seen, once it is laid out.
+                if (modal == null || modal != seen || queue.Count == 0)
+                {
+                    seen = modal;
                     return;
+                }
                 known.Add(modal);
                 object answer = queue.Dequeue();
-                Answered.Add(modal.Text + ": " + string.Join("|", AllControls(modal).Where(c => c is Label || c is Button || c is TextBoxBase).Select(c => c.Text)));
+                Answered.Add(modal.Text + ": " + MessageText(modal) + string.Join("|", AllControls(modal).Where(c => c is Label || c is Button || c is TextBoxBase).Select(c => c.Text)));
                 if (answer is Func<Form, DialogResult> prepare)
                     answer = prepare(modal);
                 modal.DialogResult = (DialogResult)answer;
@@ -69,6 +74,15 @@ namespace MouseJ.Tests
                 timer.Dispose();
             }
             Assert.Empty(queue);
+        }
+
+        /// <summary>
+        /// The message of a Mono message box, which draws it rather than holding it in a label.
+        /// </summary>
+        private static string MessageText(Form box)
+        {
+            FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return text == null ? "" : text.GetValue(box) + " ";
         }
 
         public static IEnumerable<Control> AllControls(Control parent)
