@@ -586,8 +586,8 @@ namespace MouseJ {
                     if (cage != proj.cages.ElementAt(proj.cages.Count - 1)) {
                         currExcelRow++;
                     }
-                    // Divides by totalWork, which is zero when there are no mice at all.
-                    bgWorker.ReportProgress(100 * workDone / totalWork);
+                    // A colony without any mice is all done at once.
+                    bgWorker.ReportProgress(totalWork == 0 ? 100 : 100 * workDone / totalWork);
                 }
 
                 // Add extra space at the end of each project

@@ -106,11 +106,11 @@ namespace MouseJ.Comparers {
     {
         public override int Compare(Project x, Project y)
         {
-            // Ids starting with "New Project" sort after all others, so projects still carrying a
+            // Ids starting with "New Mouseline" sort after all others, so projects still carrying a
             // default name fall to the end; two such ids are ordered by plain string comparison
             // between themselves.
-            bool xHasNewName = x.id.StartsWith("New Project");
-            bool yHasNewName = y.id.StartsWith("New Project");
+            bool xHasNewName = x.id.StartsWith("New Mouseline");
+            bool yHasNewName = y.id.StartsWith("New Mouseline");
 
             if (xHasNewName && yHasNewName)
                 return x.id.CompareTo(y.id);

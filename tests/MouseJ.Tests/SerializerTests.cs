@@ -86,15 +86,20 @@ namespace MouseJ.Tests
             File.Delete(file);
         }
     
+        private static ExcelPackage Export(Data data, string file)
+        {
+            Window window = TestUtil.NewWindow();
+            window.Serializer.SaveAsExcel(data, file);
+            Assert.True(TestUtil.WaitFor(() => !System.Windows.Forms.Application.OpenForms.OfType<Forms.ProgressWindow>().Any()));
+            window.Dispose();
+            return new ExcelPackage(new FileInfo(file));
+        }
+
         [Fact]
         public void ExcelExportWritesTheCurrentAndSacrificedSheets()
         {
             string file = TestUtil.TempFile(".xlsx");
-            Window window = TestUtil.NewWindow();
-            window.Serializer.SaveAsExcel(Colony(), file);
-            Assert.True(TestUtil.WaitFor(() => !System.Windows.Forms.Application.OpenForms.OfType<Forms.ProgressWindow>().Any()));
-
-            using (ExcelPackage excel = new ExcelPackage(new FileInfo(file)))
+            using (ExcelPackage excel = Export(Colony(), file))
             {
                 ExcelWorksheet current = excel.Workbook.Worksheets["Current"];
                 int header = Serializer.HEADER_ROW;
@@ -110,7 +115,17 @@ namespace MouseJ.Tests
                 Assert.Equal("F2", sacrificed.Cells[header + 1, 1].Text);
                 Assert.Equal("genotyping", sacrificed.Cells[header + 1, 17].Text);
             }
-            window.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AColonyWithoutMiceExportsItsHeaders()
+        {
+            Data data = new Data();
+            data.AddCage(new Cage("C1", "A", ""));
+            string file = TestUtil.TempFile(".xlsx");
+            using (ExcelPackage excel = Export(data, file))
+                Assert.Equal("Colony No.", excel.Workbook.Worksheets["Current"].Cells[Serializer.HEADER_ROW, 1].Text);
             File.Delete(file);
         }
     }

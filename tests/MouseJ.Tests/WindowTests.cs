@@ -182,9 +182,14 @@ namespace MouseJ.Tests
             Assert.Equal(new[] { "C2", "C1", "C3" }, window.State.CagePanels.Select(c => c.Cage.id));
             window.cageOrderButton.PerformClick();
 
+            // Mouselines that still have the default name come last.
+            window.Data.AddProject(new Project("New Mouseline"));
+            window.Data.AddProject(new Project("Zeta"));
+            window.sortProjectCombo.SelectedItem = "Date Created";
             window.sortProjectCombo.SelectedItem = "Name";
+            Assert.Equal(new[] { "A", "B", "Zeta", "New Mouseline" }, window.Data.projects.Select(p => p.id));
             window.projectOrderButton.PerformClick();
-            Assert.Equal(new[] { "B", "A" }, window.Data.projects.Select(p => p.id));
+            Assert.Equal(new[] { "New Mouseline", "Zeta", "B", "A" }, window.Data.projects.Select(p => p.id));
             window.projectOrderButton.PerformClick();
 
             TestUtil.Click(window.State.CagePanels.Single(c => c.Cage.id == "C1"));
