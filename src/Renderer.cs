@@ -349,7 +349,7 @@ namespace MouseJ
                         Cage b = (Cage)before;
                         Cage a = (Cage)after;
                         if (b.project != a.project)
-                            cagesToUpdate.Add(b.id, b.project);
+                            cagesToUpdate.Add(a.id, b.project);
                     }
                 }
             }

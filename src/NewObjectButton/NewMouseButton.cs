@@ -1,5 +1,8 @@
+using MouseJ.NewObjectForm;
 using MouseJ.Serializable;
+using MouseJ.UserActionLogs;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -25,6 +28,20 @@ namespace MouseJ.NewObjectButton
 
         protected override void OnClick(object sender, EventArgs e)
         {
+            using (MouseForm form = new MouseForm(window.Data, null))
+            {
+                if (form.ShowDialog(window) != DialogResult.OK)
+                    return;
+                Animal animal = form.CreateAnimal();
+                cage.AddAnimal(animal);
+
+                TupleList<Memento, Memento> tAction = new TupleList<Memento, Memento>();
+                tAction.Add(null, new Memento(animal, cage.Mice.Count - 1));
+                window.ActionLogs.AddAction(tAction);
+
+                window.Renderer.RepaintMousePanels(new List<Animal> { animal });
+                window.Renderer.UpdateCageIcons();
+            }
         }
     }
 }
