@@ -56,17 +56,32 @@ namespace MouseJ.UserActionLogs {
                 || (live is Animal && !(live is SacrificedMouse2) && ((Animal)live).cageNum != ((Animal)state).cageNum);
             if (moves)
                 Remove(data, live);
-            Animal animal = live as Animal;
-            Mouse2 father = animal?.father;
-            Mouse2 mother = animal?.mother;
             live.Set(state);
-            // The saved state holds copies of the parents; the live parents are kept.
-            if (father != null && father.Equals(animal.father))
-                animal.father = father;
-            if (mother != null && mother.Equals(animal.mother))
-                animal.mother = mother;
+            // The saved state holds copies of the parents; they are joined to the live mice again.
+            Animal animal = live as Animal;
+            if (animal != null) {
+                animal.father = LiveMouse(data, animal.father);
+                animal.mother = LiveMouse(data, animal.mother);
+            }
             if (moves)
                 Insert(data, live, index);
+        }
+
+        private static Mouse2 LiveMouse(Data data, Mouse2 copy) {
+            if (copy == null)
+                return null;
+            return data.projects.SelectMany(p => p.cages).SelectMany(c => c.Mice).OfType<Mouse2>()
+                .Concat(data.SacrificedMice2).FirstOrDefault(m => m.Equals(copy)) ?? copy;
+        }
+
+        /// <summary>
+        /// Mice with the same details are equal, so the object itself is looked for.
+        /// </summary>
+        private static int IndexOf(System.Collections.IList list, object obj) {
+            for (int i = 0; i < list.Count; i++)
+                if (ReferenceEquals(list[i], obj))
+                    return i;
+            return -1;
         }
 
         private static Cage FindCage(Data data, string id) {
@@ -96,12 +111,14 @@ namespace MouseJ.UserActionLogs {
         }
 
         private static void Remove(Data data, SerializableObject obj) {
-            ListOf(data, obj, false)?.Remove(obj);
+            System.Collections.IList list = ListOf(data, obj, false);
+            if (list != null && IndexOf(list, obj) >= 0)
+                list.RemoveAt(IndexOf(list, obj));
         }
 
         private static void Insert(Data data, SerializableObject obj, int index) {
             System.Collections.IList list = ListOf(data, obj, true);
-            if (list == null || list.Contains(obj))
+            if (list == null || IndexOf(list, obj) >= 0)
                 return;
             if (index >= 0 && index <= list.Count)
                 list.Insert(index, obj);

@@ -33,23 +33,15 @@ namespace MouseJ.Tests
         private static Cage SelectCage(Window window, string id)
         {
             CagePanel panel = window.State.CagePanels.First(cp => cp.Cage.id == id);
-            Click(panel);
+            TestUtil.Click(panel);
             return panel.Cage;
         }
 
         private static Mouse2 SelectMouse(Window window, string id)
         {
             MousePanel panel = window.State.MousePanels.First(mp => (mp.Animal as Mouse2)?.id == id);
-            Click(panel);
+            TestUtil.Click(panel);
             return (Mouse2)panel.Animal;
-        }
-
-        /// <summary>
-        /// A left press, as TestUtil.Click would; its reflection lookup finds two OnMouseDown on panels.
-        /// </summary>
-        private static void Click(SelectablePanel panel)
-        {
-            panel.OnMouseDown(panel, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         private static Func<Form, DialogResult> Fill<T>(Action<T> fill) where T : Form
@@ -246,7 +238,7 @@ namespace MouseJ.Tests
         {
             Window window = Colony();
             Project project = window.Data.GetProject("A");
-            Click(window.State.ProjectPanels.First(pp => pp.project == project));
+            TestUtil.Click(window.State.ProjectPanels.First(pp => pp.project == project));
             TestUtil.Answer(() => TestUtil.Call(window, "deleteProjectButton_Click", null, EventArgs.Empty), DialogResult.Yes);
 
             Assert.False(window.Data.ExistsProject("A"));
@@ -263,15 +255,14 @@ namespace MouseJ.Tests
         public void WithNothingSelectedEachJobSaysSoAndChangesNothing()
         {
             Window window = Colony();
-            // Mono's message box draws its text itself, so only its title and its one OK button show.
             TestUtil.Answer(() => window.editMouseButton_Click(null, EventArgs.Empty), DialogResult.OK);
-            Assert.Equal("Edit Mouse: OK", TestUtil.Answered.Last());
+            Assert.Equal("Edit Mouse: Please select a mouse. OK", TestUtil.Answered.Last());
             TestUtil.Answer(() => window.deleteMouseButton_Click(null, EventArgs.Empty), DialogResult.OK);
-            Assert.Equal("Delete Mouse: OK", TestUtil.Answered.Last());
+            Assert.Equal("Delete Mouse: Please select a mouse. OK", TestUtil.Answered.Last());
             TestUtil.Answer(() => window.editCageButton_Click(null, EventArgs.Empty), DialogResult.OK);
-            Assert.Equal("Edit Cage: OK", TestUtil.Answered.Last());
+            Assert.Equal("Edit Cage: Please select a cage. OK", TestUtil.Answered.Last());
             TestUtil.Answer(() => window.deleteCageButton_Click(null, EventArgs.Empty), DialogResult.OK);
-            Assert.Equal("Delete Cage: OK", TestUtil.Answered.Last());
+            Assert.Equal("Delete Cage: Please select a cage. OK", TestUtil.Answered.Last());
             Assert.Null(window.ActionLogs.GetLastUserAction());
             Assert.Equal(2, window.Data.GetProject("A").cages[0].Mice.Count);
             window.Dispose();
