@@ -31,20 +31,12 @@ namespace MouseJ.Tests
             foreach (Animal a in animals)
                 cage.AddAnimal(a);
             window.ShowData();
-            Press(window.State.CagePanels[0]);
+            TestUtil.Click(window.State.CagePanels[0]);
             window.State.CtrlMode = true;
             foreach (Animal a in selected)
-                Press(Panel(window, a));
+                TestUtil.Click(Panel(window, a));
             window.State.CtrlMode = false;
             return window;
-        }
-
-        /// <summary>
-        /// A press on a panel. TestUtil.Click cannot tell the panel's OnMouseDown from Control's.
-        /// </summary>
-        static void Press(SelectablePanel panel, MouseButtons button = MouseButtons.Left)
-        {
-            panel.OnMouseDown(panel, new MouseEventArgs(button, 1, 5, 5, 0));
         }
 
         static MousePanel Panel(Window window, Animal a)
@@ -82,7 +74,7 @@ namespace MouseJ.Tests
             Mouse2 male = NewMouse("M1", Gender.Male, 80);
             Mouse2 female = NewMouse("F1", Gender.Female, 80);
             Window window = Colony(new Animal[] { male, female }, male, female);
-            Press(Panel(window, female), MouseButtons.Right);
+            TestUtil.Click(Panel(window, female), MouseButtons.Right);
             ToolStripItem mate = window.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Mate");
             TestUtil.Answer(mate.PerformClick, (Func<Form, DialogResult>)(f =>
             {
@@ -263,7 +255,7 @@ namespace MouseJ.Tests
                 }));
                 return DialogResult.Cancel;
             }));
-            Assert.Equal("Invalid Number: OK", TestUtil.Answered.Last());
+            Assert.Equal("Invalid Number: Please enter a valid number. OK", TestUtil.Answered.Last());
             Assert.Empty(female.AgeReminders);
             Assert.Null(window.ActionLogs.GetLastUserAction());
             window.Dispose();
