@@ -1,6 +1,7 @@
 // Stand-in for the third-party MessageBoxManager (on Windows it relabels the buttons of the next
 // MessageBox through a window hook). This one works with Mono's MessageBox, which is a Form of its
-// own: while registered, a timer looks for that form and relabels its buttons by their result.
+// own: while registered, a timer looks for that form and relabels its buttons by their default
+// captions (Mono leaves the OK button's DialogResult unset, so results cannot be used).
 using System.Collections.Generic;
 
 namespace System.Windows.Forms {
@@ -37,13 +38,13 @@ namespace System.Windows.Forms {
             foreach (Form form in Application.OpenForms) {
                 if (form.GetType().Name != "MessageBoxForm")
                     continue;
-                Dictionary<DialogResult, string> captions = new Dictionary<DialogResult, string> {
-                    { DialogResult.OK, OK }, { DialogResult.Yes, Yes }, { DialogResult.No, No }
+                Dictionary<string, string> captions = new Dictionary<string, string> {
+                    { "OK", OK }, { "Yes", Yes }, { "No", No }
                 };
                 foreach (Control c in form.Controls) {
                     Button b = c as Button;
                     string caption;
-                    if (b != null && captions.TryGetValue(b.DialogResult, out caption))
+                    if (b != null && captions.TryGetValue(b.Text, out caption))
                         b.Text = caption;
                 }
                 timer.Stop();
