@@ -168,13 +168,13 @@ namespace MouseJ.SelectionPanels {
 					}
 				}
 
-				// Each mouse is taken out of the first selected cage by its index there. The clone
-				// and that index are kept so undo can put it back in the same slot.
+				// Each mouse is taken out of the selected cage that holds it, by its index there. The
+				// clone and that index are kept so undo can put it back in the same slot.
 				foreach (Animal anim in animals) {
 					// Make clone to preserve state of "original" cage
 					Animal clone = (Animal) anim.Clone();
 
-					List<Animal> mice = state.GetFirstSelectedCage().Cage.Mice;
+					List<Animal> mice = state.SelectedCages.First(cp => cp.Cage.Mice.Contains(anim)).Cage.Mice;
 					int index = mice.IndexOf(anim);
 					mice.RemoveAt(index);
 					Cage.AddAnimal(anim);
