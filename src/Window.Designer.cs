@@ -308,7 +308,8 @@ namespace MouseJ
             this.sortProjectCombo.Size = new System.Drawing.Size(110, 23);
             this.sortProjectCombo.Items.AddRange(new object[] {
             "Name",
-            "Date Created"});
+            "Date Created",
+            "Custom"});
             // 
             // projectOrderButton
             // 

@@ -223,6 +223,10 @@ namespace MouseJ
 
         private void sortCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // "Custom" keeps the mouselines in their order: nothing is sorted or reversed.
+            if (sortProjectCombo.Text == "Custom")
+                Settings.Default.ProjectSortAscending = true;
+            UpdateOrderButtons();
             Renderer.RepaintAll();
         }
 
@@ -233,7 +237,10 @@ namespace MouseJ
 
         private void projectOrderButton_Click(object sender, EventArgs e)
         {
-            Settings.Default.ProjectSortAscending = !Settings.Default.ProjectSortAscending;
+            if (sortProjectCombo.Text == "Custom")
+                Data.projects.Reverse();
+            else
+                Settings.Default.ProjectSortAscending = !Settings.Default.ProjectSortAscending;
             UpdateOrderButtons();
             Renderer.RepaintAll();
         }
