@@ -23,6 +23,26 @@ namespace MouseJ
         public void Window_MouseUp(object sender, MouseEventArgs e)
         {
             State.DragAmount = 0;
+            // A text box that went away took the keyboard focus with it (Mono); the window takes it
+            // back so that its shortcuts work.
+            if (e.Button == MouseButtons.Left && !ContainsFocus)
+                Focus();
+        }
+
+        /// <summary>
+        /// A panel's right press sets the window's menu for that press; it is shown at once, and only
+        /// once (Mono would show the one set by the press before, and loses the release of a press
+        /// that selects).
+        /// </summary>
+        private void Window_ContextMenuStripChanged(object sender, EventArgs e)
+        {
+            ContextMenuStrip menu = ContextMenuStrip;
+            if (menu != null)
+                BeginInvoke((Action)(() =>
+                {
+                    ContextMenuStrip = null;
+                    menu.Show(MousePosition);
+                }));
         }
 
         public void Window_MouseMove(object sender, MouseEventArgs e)

@@ -46,6 +46,7 @@ namespace MouseJ
             sortMouseCombo.SelectedIndexChanged += sortMouseCombo_SelectedIndexChanged;
             UpdateOrderButtons();
             ShowData();
+            ContextMenuStripChanged += Window_ContextMenuStripChanged;
         }
 
         private ActionLog NewActionLog()

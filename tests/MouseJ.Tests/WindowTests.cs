@@ -131,6 +131,24 @@ namespace MouseJ.Tests
         }
 
         [Fact]
+        public void ARightPressShowsThatPanelsMenuAtOnce()
+        {
+            string file;
+            Window window = OpenColony(out file);
+            TestUtil.Click(window.State.CagePanels[1], MouseButtons.Right);
+            ContextMenuStrip menu = window.ContextMenuStrip;
+            Assert.True(TestUtil.WaitFor(() => menu.Visible, 5000));
+            Assert.Null(window.ContextMenuStrip);
+            Assert.Equal(new[] { "Edit", "Delete" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+
+            TestUtil.Answer(() => menu.Items[0].PerformClick(), DialogResult.Cancel);
+            Assert.StartsWith("Edit Cage", TestUtil.Answered.Last());
+            menu.Close();
+            window.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
         public void NewAsksBeforeDroppingUnsavedChanges()
         {
             Window window = TestUtil.NewWindow();
