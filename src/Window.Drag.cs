@@ -113,6 +113,7 @@ namespace MouseJ
                 if (pp != null && pp.Index != index)
                     window.sortProjectCombo.SelectedItem = "Custom";
                 base.OnDragDrop(sender, e);
+                window.Renderer.UpdatePanelVisible();
             }
         }
     }

@@ -230,6 +230,7 @@ namespace MouseJ.SelectionPanels {
 				window.ActionLogs.AddAction(arg);
 
 				renderer.RepaintAll();
+				renderer.UpdatePanelVisible();
 			}
 		}
 

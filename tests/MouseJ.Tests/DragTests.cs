@@ -133,6 +133,8 @@ namespace MouseJ.Tests
         {
             Window w = NewColony();
             List<Cage> cages = new List<Cage> { CagePanel(w, "A1").Cage, CagePanel(w, "A2").Cage };
+            Press(CagePanel(w, "A1"));
+            Press(CagePanel(w, "A2"), true);
             CagePanel b1 = CagePanel(w, "B1");
             TestUtil.Answer(() => b1.OnDragDrop(b1, DragArgs(cages)), DialogResult.No);
             Assert.Equal(3, w.Data.GetProject("Alpha").cages.Count);
@@ -140,6 +142,7 @@ namespace MouseJ.Tests
             TestUtil.Answer(() => b1.OnDragDrop(b1, DragArgs(cages)), DialogResult.Yes);
             Assert.Equal(new[] { "b1", "a1", "a2", "a3" }, MiceOf(w, "B1"));
             Assert.Equal(new[] { "A3" }, w.Data.GetProject("Alpha").cages.Select(c => c.id));
+            Assert.True(w.colonyInfoPanel.Visible);
 
             Undo(w);
             Assert.Equal(new[] { "A1", "A2", "A3" }, w.Data.GetProject("Alpha").cages.Select(c => c.id));
@@ -189,6 +192,7 @@ namespace MouseJ.Tests
             Assert.True(separators.All(s => s.IsDisposed));
             Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
             Assert.Equal("Custom", w.sortProjectCombo.Text);
+            Assert.True(w.colonyInfoPanel.Visible);
 
             Undo(w);
             Assert.Equal(new[] { "Gamma", "Beta", "Alpha" }, Lines(w));
