@@ -34,5 +34,22 @@ namespace MouseJ.Tests
             log.Redo(data);
             Assert.Null(son.father);
         }
+
+        [Fact]
+        public void UndoOfAChangedLitterKeepsItsNotesAndEarlierReminders()
+        {
+            Data data = SerializerTests.Colony();
+            PupLitter litter = data.projects[0].cages[1].Mice.OfType<PupLitter>().Single();
+            litter.notes = "first litter";
+            litter.AgeReminders.Add(new AgeReminder(10, AgeType.Postnatal));
+            ActionLog log = new ActionLog();
+
+            PupLitter before = (PupLitter)litter.Clone();
+            litter.AgeReminders.Add(new AgeReminder(21, AgeType.Postnatal));
+            log.AddAction(new TupleList<Memento, Memento> { { new Memento(before), new Memento(litter) } });
+            log.Undo(data);
+            Assert.Equal("first litter", litter.notes);
+            Assert.Equal(new[] { "P10" }, litter.AgeReminders.Select(a => a.ToString()));
+        }
     }
 }
