@@ -17,7 +17,9 @@ namespace MouseJ.Forms
     {
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell puts a text box of its own in place of the editing control.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl picker = (CalendarEditingControl)DataGridView.EditingControl;
             object value = Value ?? DefaultNewRowValue;
             picker.Value = value is DateTime ? (DateTime)value : DateTime.Today;
@@ -69,9 +71,11 @@ namespace MouseJ.Forms
             return EditingControlFormattedValue;
         }
 
+        /// <summary>
+        /// The picker keeps its own font: with the cell's font Mono's drop-down calendar shows no days.
+        /// </summary>
         public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
         {
-            Font = dataGridViewCellStyle.Font;
             CalendarForeColor = dataGridViewCellStyle.ForeColor;
             CalendarMonthBackground = dataGridViewCellStyle.BackColor;
         }
@@ -97,8 +101,12 @@ namespace MouseJ.Forms
             }
         }
 
+        /// <summary>
+        /// The picker takes the keys while it edits; Mono's grid does not give it the focus.
+        /// </summary>
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            Focus();
         }
 
         public bool RepositionEditingControlOnValueChange
