@@ -44,9 +44,9 @@ namespace MouseJ.Tests
         static MousePanel Select(Window window, string cageId, Func<Animal, bool> which, MouseButtons button = MouseButtons.Left)
         {
             CagePanel cage = window.State.CagePanels.First(p => p.Cage.id == cageId);
-            cage.OnMouseDown(cage, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            TestUtil.Click(cage);
             MousePanel panel = window.State.MousePanels.First(p => which(p.Animal));
-            panel.OnMouseDown(panel, new MouseEventArgs(button, 1, 5, 5, 0));
+            TestUtil.Click(panel, button);
             return panel;
         }
 
