@@ -138,7 +138,7 @@ namespace MouseJ
             TupleList<Memento, Memento> log = new TupleList<Memento, Memento>();
             foreach (MousePanel panel in State.SelectedMice.ToList())
             {
-                List<Animal> mice = Data.projects.SelectMany(p => p.cages).First(c => c.id == panel.Animal.cageNum).Mice;
+                List<Animal> mice = CageOf(panel.Animal).Mice;
                 // By reference: Mouse2.Equals matches look-alike mice.
                 int index = mice.FindIndex(a => a == panel.Animal);
                 mice.RemoveAt(index);

@@ -27,7 +27,7 @@ namespace MouseJ
                 foreach (MousePanel panel in State.SelectedMice)
                 {
                     Animal animal = panel.Animal;
-                    List<Animal> mice = Data.projects.SelectMany(p => p.cages).First(c => c.id == animal.cageNum).Mice;
+                    List<Animal> mice = CageOf(animal).Mice;
                     actions.Add(new Memento(animal, mice.IndexOf(animal)), null);
                     mice.Remove(animal);
                     List<SacrificedMouse2> sacMice = animal is PupLitter pups
