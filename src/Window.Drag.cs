@@ -23,10 +23,6 @@ namespace MouseJ
         public void Window_MouseUp(object sender, MouseEventArgs e)
         {
             State.DragAmount = 0;
-            // A text box that went away took the keyboard focus with it (Mono); the window takes it
-            // back so that its shortcuts work.
-            if (e.Button == MouseButtons.Left && !ContainsFocus)
-                Focus();
         }
 
         /// <summary>

@@ -47,6 +47,23 @@ namespace MouseJ
             UpdateOrderButtons();
             ShowData();
             ContextMenuStripChanged += Window_ContextMenuStripChanged;
+            Application.Idle += Window_Idle;
+            Disposed += (sender, e) => Application.Idle -= Window_Idle;
+        }
+
+        /// <summary>
+        /// Mono sends the keys nowhere once the control that had the focus is gone (panels rebuilt,
+        /// a text box closed), and gives the release of Ctrl or Shift to a message box that opened
+        /// meanwhile: the active window takes the focus back, and drops a mode whose key is up.
+        /// </summary>
+        private void Window_Idle(object sender, EventArgs e)
+        {
+            if (ActiveForm != this)
+                return;
+            if (!ContainsFocus)
+                cageContainer.Panel2.Focus();
+            State.CtrlMode &= (ModifierKeys & Keys.Control) != 0;
+            State.ShiftMode &= (ModifierKeys & Keys.Shift) != 0;
         }
 
         private ActionLog NewActionLog()

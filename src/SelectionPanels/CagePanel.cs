@@ -146,6 +146,12 @@ namespace MouseJ.SelectionPanels {
 		}
 
 		public void OnDragDrop(object sender, DragEventArgs e) {
+			// Mono hands a press that ends without moving the previous drag's data; only a real
+			// drag (more than 10 units of movement) drops.
+			if (state.DragAmount <= 10) {
+				return;
+			}
+
 			object result = e.Data.GetData(typeof(List<Animal>));
 			object resultCages = e.Data.GetData(typeof(List<Cage>));
 
@@ -313,7 +319,8 @@ namespace MouseJ.SelectionPanels {
 					SelectAndRepaint();
 				}
 			}
-			else if (e.Button == MouseButtons.Right) {
+			// Left may be a release that Mono lost (see MousePanel).
+			else if (e.Button.HasFlag(MouseButtons.Right)) {
 				// Right-clicking an unselected cage selects only that cage, so Edit and Delete act
 				// on the cage that was clicked.
 				if (!Selected) {

@@ -197,7 +197,9 @@ namespace MouseJ.SelectionPanels
                     SelectPanel();
                 }
             }
-            else if (e.Button == MouseButtons.Right)
+            // Mono can still report the left button of a press that selected a mouse: the new border
+            // gives the panel a new window, and the release goes to the old one.
+            else if (e.Button.HasFlag(MouseButtons.Right))
             {
                 // Right-clicking outside the current selection replaces it with this tile, so menu
                 // actions apply to what was clicked; right-clicking inside keeps a multi-selection
@@ -496,8 +498,9 @@ namespace MouseJ.SelectionPanels
             {
                 // Drag start is stored in screen coordinates so movement can be measured across
                 // different controls.
-                state.MouseOrigin = PointToScreen(e.Location);
+                state.MouseOrigin = ((Control)sender).PointToScreen(e.Location);
                 state.DragPt = state.MouseOrigin;
+                state.DragAmount = 0;
                 state.MouseDownSender = (Control)sender;
             }
         }

@@ -46,6 +46,15 @@ namespace MouseJ.Tests
         private static List<string> MiceOf(Window w, string id) => CagePanel(w, id).Cage.Mice.Select(m => ((Mouse2)m).id).ToList();
         private static List<string> Lines(Window w) => w.Data.projects.Select(p => p.id).ToList();
         private static DragEventArgs DragArgs(object data) => new DragEventArgs(new DataObject(data), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+        /// <summary>
+        /// Drops on a cage at the end of a drag that moved (a press that does not move drops nothing).
+        /// </summary>
+        private static void Drop(CagePanel cage, DragEventArgs e)
+        {
+            ((Window)cage.FindForm()).State.DragAmount = 100;
+            cage.OnDragDrop(cage, e);
+        }
+
         private static void Undo(Window w) => TestUtil.Call(w, "undoMenuItem_Click", null, EventArgs.Empty);
         private static void Redo(Window w) => TestUtil.Call(w, "redoMenuItem_Click", null, EventArgs.Empty);
 
@@ -84,11 +93,11 @@ namespace MouseJ.Tests
             b1.OnDragEnter(b1, e);
             Assert.Equal(DragDropEffects.Move, e.Effect);
 
-            TestUtil.Answer(() => b1.OnDragDrop(b1, e), DialogResult.Cancel);
+            TestUtil.Answer(() => Drop(b1, e), DialogResult.Cancel);
             Assert.Equal(new[] { "a1", "a2" }, MiceOf(w, "A1"));
 
             List<string> captions = null;
-            TestUtil.Answer(() => b1.OnDragDrop(b1, e), new Func<Form, DialogResult>(box =>
+            TestUtil.Answer(() => Drop(b1, e), new Func<Form, DialogResult>(box =>
             {
                 List<Button> buttons = TestUtil.AllControls(box).OfType<Button>().ToList();
                 TestUtil.WaitFor(() => buttons.Any(b => b.Text == "Continue"), 2000);
@@ -116,7 +125,7 @@ namespace MouseJ.Tests
             Press(CagePanel(w, "A2"), true);
             List<Animal> mice = SelectMice(w, "a2", "a3");
             CagePanel a3 = CagePanel(w, "A3");
-            a3.OnDragDrop(a3, DragArgs(mice));
+            Drop(a3, DragArgs(mice));
             Assert.Equal(new[] { "a1" }, MiceOf(w, "A1"));
             Assert.Empty(MiceOf(w, "A2"));
             Assert.Equal(new[] { "a2", "a3" }, MiceOf(w, "A3"));
@@ -136,10 +145,10 @@ namespace MouseJ.Tests
             Press(CagePanel(w, "A1"));
             Press(CagePanel(w, "A2"), true);
             CagePanel b1 = CagePanel(w, "B1");
-            TestUtil.Answer(() => b1.OnDragDrop(b1, DragArgs(cages)), DialogResult.No);
+            TestUtil.Answer(() => Drop(b1, DragArgs(cages)), DialogResult.No);
             Assert.Equal(3, w.Data.GetProject("Alpha").cages.Count);
 
-            TestUtil.Answer(() => b1.OnDragDrop(b1, DragArgs(cages)), DialogResult.Yes);
+            TestUtil.Answer(() => Drop(b1, DragArgs(cages)), DialogResult.Yes);
             Assert.Equal(new[] { "b1", "a1", "a2", "a3" }, MiceOf(w, "B1"));
             Assert.Equal(new[] { "A3" }, w.Data.GetProject("Alpha").cages.Select(c => c.id));
             Assert.True(w.colonyInfoPanel.Visible);
@@ -227,14 +236,28 @@ namespace MouseJ.Tests
         }
 
         /// <summary>
-        /// Presses the left button on the panel, moves it by dx and lets it go, with real X events.
+        /// Runs xdotool, which makes real X events, and pumps messages until it is done.
         /// </summary>
-        private static void RealDrag(Control panel, int dx)
+        private static void Xdo(string args)
         {
-            Point p = panel.PointToScreen(new Point(45, panel.Height / 2));
-            Process xdo = Process.Start("xdotool", $"mousemove {p.X} {p.Y} sleep 0.3 mousedown 1 sleep 0.3 mousemove {p.X + dx / 2} {p.Y} sleep 0.3 mousemove {p.X + dx} {p.Y} sleep 0.3 mouseup 1");
+            Process xdo = Process.Start("xdotool", args);
             Assert.True(TestUtil.WaitFor(() => xdo.HasExited));
             Application.DoEvents();
+        }
+
+        private static string MoveTo(Control control, int x, int y)
+        {
+            Point p = control.PointToScreen(new Point(x, y));
+            return $"mousemove {p.X} {p.Y} sleep 0.3 ";
+        }
+
+        /// <summary>
+        /// Presses the left button on the panel, moves it by dx and dy and lets it go.
+        /// </summary>
+        private static void RealDrag(Control panel, int dx, int dy = 0)
+        {
+            Point p = panel.PointToScreen(new Point(45, panel.Height / 2));
+            Xdo($"mousemove {p.X} {p.Y} sleep 0.3 mousedown 1 sleep 0.3 mousemove {p.X + dx / 2} {p.Y + dy / 2} sleep 0.3 mousemove {p.X + dx} {p.Y + dy} sleep 0.3 mouseup 1");
         }
 
         [Fact]
@@ -251,6 +274,75 @@ namespace MouseJ.Tests
             RealDrag(CagePanel(w, "A1"), 4);
             Assert.Equal(new[] { "A1" }, w.State.SelectedCages.Select(cp => cp.Cage.id));
             w.Dispose();
+        }
+
+        [Fact]
+        public void AClickAfterADropMovesNothingAndASecondClickOnACageIdRenamesIt()
+        {
+            Window w = NewColony();
+            Press(CagePanel(w, "A1"));
+            Press(CagePanel(w, "A2"), true);
+            w.State.CtrlMode = false;
+            MousePanel a1 = w.State.MousePanels.First(mp => ((Mouse2)mp.Animal).id == "a1");
+            Press(a1);
+            Point from = a1.PointToScreen(new Point(45, a1.Height / 2)), to = CagePanel(w, "A2").PointToScreen(new Point(45, 20));
+            RealDrag(a1, to.X - from.X, to.Y - from.Y);
+            Assert.Equal(new[] { "a3", "a1" }, MiceOf(w, "A2"));
+
+            PanelLabel label = CagePanel(w, "A1").Controls.OfType<PanelLabel>().Single();
+            Xdo(MoveTo(CagePanel(w, "A1"), 45, 20) + "click 1");
+            Assert.Equal(new[] { "a3", "a1" }, MiceOf(w, "A2"));
+            Assert.Equal(new[] { "A1" }, w.State.SelectedCages.Select(cp => cp.Cage.id));
+            Xdo(MoveTo(label, 5, 5) + "click 1 sleep 0.3 click 1 sleep 0.3 type Cx");
+            Assert.False(w.State.RespondsKeys);
+            Xdo("key Return");
+            Assert.Equal("Cx", w.Data.GetProject("Alpha").cages[0].id);
+            w.Dispose();
+        }
+
+        [Fact]
+        public void ARightClickRightAfterTheClickThatSelectedAMouseShowsItsMenu()
+        {
+            Window w = NewColony();
+            Press(CagePanel(w, "A1"));
+            MousePanel a2 = w.State.MousePanels.First(mp => ((Mouse2)mp.Animal).id == "a2");
+            ContextMenuStrip shown = null;
+            w.ContextMenuStripChanged += (s, e) => shown = shown ?? w.ContextMenuStrip;
+            Xdo(MoveTo(a2, 100, 80) + "click 1 sleep 0.3 click 3");
+            Assert.True(TestUtil.WaitFor(() => shown != null && shown.Visible, 3000));
+            Assert.Same(a2, w.State.SelectedMice.Single());
+            shown.Close();
+            w.Dispose();
+        }
+
+        [Fact]
+        public void KeysReachTheWindowAfterARenameWithReturnAndAfterThePanelsAreRebuilt()
+        {
+            Window w = TestUtil.NewWindow();
+            w.State.NewProjButton.PerformClick();
+            Xdo(MoveTo(w, 600, 600) + "type A");
+            Xdo("key Return");
+            Assert.Equal("A", w.Data.projects.Single().id);
+            Assert.True(CtrlReachesTheWindow(w));
+
+            w.State.ProjectPanels[0].Label.label.Focus();
+            w.ShowData();
+            Assert.True(CtrlReachesTheWindow(w));
+
+            // A message box that takes the release of Ctrl leaves no Ctrl mode behind.
+            w.State.CtrlMode = true;
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.False(w.State.CtrlMode);
+            w.Dispose();
+        }
+
+        private static bool CtrlReachesTheWindow(Window w)
+        {
+            Application.RaiseIdle(EventArgs.Empty);
+            Xdo("keydown ctrl");
+            bool seen = w.State.CtrlMode;
+            Xdo("keyup ctrl");
+            return seen;
         }
     }
 }
