@@ -333,11 +333,11 @@ namespace MouseJ
 
         private List<Project> GetCurrentViewColonies()
         {
-            // Cages whose project changed in the last user action are regrouped under their old
-            // project. This rebuilds the layout as it was before the edit so it can be diffed
-            // against the new one.
+            // Cages whose project or id changed in the last user action are regrouped under their
+            // old project with their old id. This rebuilds the layout as it was before the edit so
+            // it can be diffed against the new one.
             UserAction lastAction = window.ActionLogs.GetLastUserAction();
-            Dictionary<string, string> cagesToUpdate = new Dictionary<string, string>();
+            Dictionary<string, Cage> cagesToUpdate = new Dictionary<string, Cage>();
             if (lastAction != null)
             {
                 foreach (MyTuple<Memento, Memento> logTuple in lastAction.LogTupleList)
@@ -348,8 +348,8 @@ namespace MouseJ
                     {
                         Cage b = (Cage)before;
                         Cage a = (Cage)after;
-                        if (b.project != a.project)
-                            cagesToUpdate.Add(a.id, b.project);
+                        if (b.project != a.project || b.id != a.id)
+                            cagesToUpdate.Add(a.id, b);
                     }
                 }
             }
@@ -367,14 +367,13 @@ namespace MouseJ
                 string id = c.id;
                 if (cagesToUpdate.ContainsKey(id))
                 {
-                    // The clone gets the old project id only to decide grouping. The live cage is
-                    // still the one added below, so its id and cages stay comparable.
-                    c = (Cage)c.Clone();
-                    c.project = cagesToUpdate[id];
+                    // The saved state stands in for the live cage: its panel still shows the old
+                    // id, and it holds the same animals, so the cage counts stay comparable.
+                    c = cagesToUpdate[id];
                 }
 
                 Project parentProject = projects.Find(p => p.id == c.project);
-                parentProject?.cages.Add(cp.Cage);
+                parentProject?.cages.Add(c);
             }
             return projects;
         }

@@ -173,6 +173,16 @@ namespace MouseJ.Tests
         }
 
         [Fact]
+        public void EditCageShowsTheNewIdOnItsPanel()
+        {
+            Window window = Colony();
+            Cage cage = SelectCage(window, "1");
+            TestUtil.Answer(() => window.editCageButton_Click(null, EventArgs.Empty), Fill<CageForm>(form => form.idText.Text = "1x"));
+            Assert.Equal("1x", window.State.CagePanels.Single(cp => cp.Cage == cage).Controls.OfType<PanelLabel>().Single().label.Text);
+            window.Dispose();
+        }
+
+        [Fact]
         public void EditCageToANewMouselineMakesItAndKeepsIdsUnique()
         {
             Window window = Colony();
