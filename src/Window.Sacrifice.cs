@@ -28,8 +28,10 @@ namespace MouseJ
                 {
                     Animal animal = panel.Animal;
                     List<Animal> mice = CageOf(animal).Mice;
-                    actions.Add(new Memento(animal, mice.IndexOf(animal)), null);
-                    mice.Remove(animal);
+                    // By reference: Mouse2.Equals matches look-alike mice.
+                    int index = mice.FindIndex(a => a == animal);
+                    actions.Add(new Memento(animal, index), null);
+                    mice.RemoveAt(index);
                     List<SacrificedMouse2> sacMice = animal is PupLitter pups
                         ? pups.ToSacrificedMice(pups, dialog.SacDate, dialog.SacReason)
                         : new List<SacrificedMouse2> { new SacrificedMouse2((Mouse2)animal, dialog.SacDate, dialog.SacReason) };

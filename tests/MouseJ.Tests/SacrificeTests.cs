@@ -139,6 +139,23 @@ namespace MouseJ.Tests
         }
 
         [Fact]
+        public void SacrificeTakesTheChosenOfTwoLookAlikeMice()
+        {
+            Window window = NewColony();
+            Cage c2 = CageOf(window, "C2");
+            Animal first = c2.Mice[0];
+            Mouse2 second = new Mouse2("M2", Gender.Male, Born, "P", "ko", "C2", Fur.Black, null, null, "second", false);
+            c2.AddAnimal(second);
+            Select(window, "C2", a => a == second);
+            TestUtil.Answer(() => window.sacButton.PerformClick(), Sacrifice("cull"));
+            Assert.Same(first, Assert.Single(c2.Mice));
+            Undo(window);
+            Assert.Same(first, c2.Mice[0]);
+            Assert.Same(second, c2.Mice[1]);
+            window.Dispose();
+        }
+
+        [Fact]
         public void SacrificingALitterFromTheContextMenuGivesOneMousePerPup()
         {
             Window window = NewColony();
