@@ -56,12 +56,12 @@ namespace MouseJ.NewObjectForm
             furCombo.SelectedIndex = (int)shown.fur;
             fatherCombo.SelectedIndex = fathers.IndexOf(shown.father);
             motherCombo.SelectedIndex = mothers.IndexOf(shown.mother);
+            notesText.Text = shown.notes;
             if (mouse != null)
             {
                 idText.Text = mouse.id;
                 genderCombo.SelectedIndex = (int)mouse.gender;
                 genotypeText.Text = mouse.genotype;
-                notesText.Text = mouse.notes;
             }
             else
                 countUpDown.Value = ((PupLitter)shown).count;
@@ -87,7 +87,7 @@ namespace MouseJ.NewObjectForm
         private void UpdateEnabled(object sender, EventArgs e)
         {
             bool mouse = mouseRadio.Checked;
-            idText.Enabled = genderCombo.Enabled = genotypeText.Enabled = notesText.Enabled = mouse;
+            idText.Enabled = genderCombo.Enabled = genotypeText.Enabled = mouse;
             countUpDown.Enabled = !mouse;
         }
 
@@ -110,12 +110,12 @@ namespace MouseJ.NewObjectForm
             animal.fur = (Fur)furCombo.SelectedIndex;
             animal.father = fathers[fatherCombo.SelectedIndex];
             animal.mother = mothers[motherCombo.SelectedIndex];
+            animal.notes = notesText.Text;
             if (animal is Mouse2 mouse)
             {
                 mouse.id = idText.Text;
                 mouse.gender = (Gender)genderCombo.SelectedIndex;
                 mouse.genotype = genotypeText.Text;
-                mouse.notes = notesText.Text;
             }
             else
                 ((PupLitter)animal).count = (int)countUpDown.Value;

@@ -111,8 +111,10 @@ namespace MouseJ.Tests
             {
                 form.litterRadio.Checked = true;
                 Assert.False(form.idText.Enabled);
+                Assert.True(form.notesText.Enabled);
                 form.countUpDown.Value = 6;
                 form.motherCombo.SelectedIndex = 1;
+                form.notesText.Text = "pups";
             }));
 
             PupLitter litter = cage.Mice.OfType<PupLitter>().Single();
@@ -120,6 +122,13 @@ namespace MouseJ.Tests
             Assert.Equal("F1", litter.mother.id);
             Assert.Equal("1", litter.cageNum);
             Assert.Equal(3, window.State.MousePanels.Count);
+            Assert.Equal("pups", window.notesLabel.Text);
+            TestUtil.Answer(() => window.editMouseButton_Click(null, EventArgs.Empty), Fill<MouseForm>(form =>
+            {
+                Assert.Equal("pups", form.notesText.Text);
+                form.notesText.Text = "fostered";
+            }));
+            Assert.Equal("fostered", litter.notes);
             window.Dispose();
         }
 
