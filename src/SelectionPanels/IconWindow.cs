@@ -28,5 +28,18 @@ namespace MouseJ.SelectionPanels
                 Controls.Add(icons[i]);
             }
         }
+
+        /// <summary>
+        /// Closed by its user, the window only hides: its badge shows it again.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
     }
 }

@@ -296,6 +296,9 @@ namespace MouseJ.Tests
             button.PerformClick();
             IconWindow icons = Application.OpenForms.OfType<IconWindow>().Single();
             Assert.Equal(new[] { "Weanling on " + DateTime.Today.ToShortDateString(), "Overcrowded", "Breeding cage" }, Tips(icons));
+            icons.Close();
+            button.PerformClick();
+            Assert.True(icons.Visible);
             icons.Dispose();
             window.Dispose();
         }
