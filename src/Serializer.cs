@@ -36,6 +36,7 @@ namespace MouseJ {
 
         // Member variables for background excel writer
         Serializable.Data data; // Used for background excel writer
+        String excelFileName; // The workbook being written; fileName stays the colony's
 
         public Serializer(Window window, WindowState state) {
             this.window = window;
@@ -383,7 +384,7 @@ namespace MouseJ {
         /// <param name="data">Colony data</param>
         /// <param name="fileName">File name</param>
         public void SaveAsExcel(Data data, String fileName) {
-            this.fileName = fileName;
+            excelFileName = fileName;
             this.data = data;
 
             bgWorker = new BackgroundWorker();
@@ -462,7 +463,7 @@ namespace MouseJ {
         /// <param name="e">N/A</param>
         private void bgWorker_SaveAsExcel(object sender, DoWorkEventArgs e) {
             try {
-                using (FileStream fs = new FileStream(fileName, FileMode.Create)) {
+                using (FileStream fs = new FileStream(excelFileName, FileMode.Create)) {
                     // The package is built on the worker thread; a worker using the same
                     // Serializer must not start a second export at the same time.
                     ExcelPackage package = GetExcel(sender, e, bgWorker);

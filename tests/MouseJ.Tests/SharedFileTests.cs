@@ -46,6 +46,10 @@ namespace MouseJ.Tests
             Assert.Equal(Path.GetFileNameWithoutExtension(file) + " (Read-Only) - MouseJ", window.Text);
             Assert.Equal("A", window.Data.projects.Single().id);
 
+            string workbook = TestUtil.TempFile(".xlsx");
+            window.Serializer.SaveAsExcel(window.Data, workbook);
+            Assert.True(TestUtil.WaitFor(() => File.Exists(workbook) && !Application.OpenForms.OfType<Forms.ProgressWindow>().Any()));
+            File.Delete(workbook);
             TestUtil.Answer(() => Assert.False(window.SaveAs(file)), DialogResult.OK);
             Assert.StartsWith("Save Error: Cannot overwrite", TestUtil.Answered.Last());
             Assert.True(window.State.ReadOnly);
