@@ -252,7 +252,7 @@ namespace MouseJ
         private void projectOrderButton_Click(object sender, EventArgs e)
         {
             if (sortProjectCombo.Text == "Custom")
-                Data.projects.Reverse();
+                return;
             else
                 Settings.Default.ProjectSortAscending = !Settings.Default.ProjectSortAscending;
             UpdateOrderButtons();

@@ -200,10 +200,10 @@ namespace MouseJ.Tests
             Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
             Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, w.State.ProjectPanels.Select(pp => pp.project.id).Distinct());
             Assert.True(Settings.Default.ProjectSortAscending);
-            // In the custom order the order button turns the mouselines round once.
+            // In the custom order the order button leaves the mouselines as they are.
             TestUtil.Call(w, "projectOrderButton_Click", null, EventArgs.Empty);
             w.ShowData();
-            Assert.Equal(new[] { "Beta", "Alpha", "Gamma" }, Lines(w));
+            Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
             w.Dispose();
         }
 
