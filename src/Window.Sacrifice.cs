@@ -60,7 +60,12 @@ namespace MouseJ
                 KeyEventHandler showData = (s, a) =>
                 {
                     if (a.Control && (a.KeyCode == Keys.Z || a.KeyCode == Keys.Y))
+                    {
                         ShowData();
+                        // Mono starts an edit of the current cell also as Z or Y comes up, Ctrl let go
+                        // or not: the rebuilt grid is left without one.
+                        grid.CurrentCell = null;
+                    }
                 };
                 form.KeyDown += showData;
                 grid.KeyDown += showData;

@@ -10,6 +10,9 @@ namespace MouseJ.Forms
 {
   public partial class SacListForm : Form
   {
+    // The value of the cell being edited, as it was before the edit.
+    private object valueBeforeEdit;
+
     /// <summary>
     /// Builds the list of sacrificed mice from the shared data. The list is sorted by sacrifice
     /// date before the grid is filled, so each row's hidden index matches the sorted order.
@@ -25,6 +28,7 @@ namespace MouseJ.Forms
       this.actionLog = actionLog;
       sacGrid.Columns["sacDate"].DefaultCellStyle.Format = "MM/dd/yyyy";
       sacGrid.Columns["dob"].DefaultCellStyle.Format = "MM/dd/yyyy";
+      sacGrid.CellBeginEdit += (s, e) => valueBeforeEdit = sacGrid[e.ColumnIndex, e.RowIndex].Value;
       sacList.Sort(new SacDateComparer());
       RefreshGrid();
       // By default, the clean-up offers to purge records more than one year old.
@@ -67,6 +71,9 @@ namespace MouseJ.Forms
       string colname = sacGrid.Columns[col].Name;
       int index = GetListIndex(row);
       object value = sacGrid.Rows[row].Cells[col].Value;
+      // An edit that changes nothing is not logged: it would end what can be redone.
+      if (Equals(value, valueBeforeEdit))
+        return;
       TupleList<Memento, Memento> actions = new TupleList<Memento, Memento>();
       SacrificedMouse2 sac = sacList[index];
       // The clone freezes the state before the edit. The second memento refers to the live object,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -225,6 +226,36 @@ namespace MouseJ.Tests
             Assert.Equal(new DateTime(2024, 6, 7), sac.SacDate);
             Undo(window);
             Assert.Equal(new DateTime(2024, 5, 5), sac.SacDate);
+            window.Dispose();
+        }
+
+        [Fact]
+        public void CtrlZThenCtrlYInTheListRestoresAnEditAndAnEditThatChangesNothingKeepsTheRedo()
+        {
+            Window window = NewColony();
+            SacrificedMouse2 sac = AddSacrificed(window, "S1", "P", "C1", new DateTime(2024, 5, 5));
+            string[] reasons = new string[2];
+            InForm(window, "sacListMenuItem_Click", form =>
+            {
+                DataGridView grid = Grid(form);
+                grid.CurrentCell = grid.Rows[0].Cells["sacReason"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "study end X";
+                grid.EndEdit();
+                // Real keys: Mono also sees Z and Y come up, after Ctrl.
+                grid.Focus();
+                Process xdo = Process.Start("xdotool", "key --delay 300 ctrl+z ctrl+y");
+                Assert.True(TestUtil.WaitFor(() => xdo.HasExited));
+                TestUtil.WaitFor(() => false, 500);
+                reasons[0] = sac.SacReason;
+                Key(grid, Keys.Control | Keys.Z);
+                grid.CurrentCell = grid.Rows[0].Cells["sacDate"];
+                grid.BeginEdit(true);
+                grid.EndEdit();
+                Key(grid, Keys.Control | Keys.Y);
+                reasons[1] = sac.SacReason;
+            });
+            Assert.Equal(new[] { "study end X", "study end X" }, reasons);
             window.Dispose();
         }
 
