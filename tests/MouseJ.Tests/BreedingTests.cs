@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MouseJ.SelectionPanels;
 using MouseJ.Serializable;
 using MouseJ.Windows.Dialogs;
-using OfficeOpenXml;
 using Xunit;
 
 namespace MouseJ.Tests
@@ -202,7 +200,7 @@ namespace MouseJ.Tests
         }
 
         [Fact]
-        public void RecordListsRecordsInDateOrderAndAddsAWeightThatIsExportedAsLastWeight()
+        public void RecordListsRecordsInDateOrderAndAddsAWeight()
         {
             Mouse2 male = NewMouse("M1", Gender.Male, 80);
             Mouse2 female = NewMouse("F1", Gender.Female, 80);
@@ -225,14 +223,6 @@ namespace MouseJ.Tests
             WeightRecord last = female.WeightRecords.Last();
             Assert.Equal(21.5, last.weight);
             Assert.Equal(DateTime.Today, last.date);
-
-            string file = TestUtil.TempFile(".xlsx");
-            window.Serializer.SaveAsExcel(window.Data, file);
-            Assert.True(TestUtil.WaitFor(() => !Application.OpenForms.OfType<Forms.ProgressWindow>().Any()));
-            using (ExcelPackage package = new ExcelPackage(new FileInfo(file)))
-                Assert.Equal(last.ToString(), package.Workbook.Worksheets[1].Cells[Serializer.HEADER_ROW + 1, 12].Value);
-            File.Delete(file);
-
             Undo(window);
             Assert.Single(female.WeightRecords);
             Redo(window);

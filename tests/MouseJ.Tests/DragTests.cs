@@ -169,42 +169,50 @@ namespace MouseJ.Tests
         [Fact]
         public void DraggedMouselineMovesToTheSeparatorItIsDroppedOn()
         {
+            bool ascending = Settings.Default.ProjectSortAscending;
             Settings.Default.ProjectSortAscending = false;
-            Window w = NewColony(16);
-            w.Width = 400;
-            Application.DoEvents();
-            // Beta's 16 cages wrap onto the next row, so Beta has two panels.
-            Assert.Equal(4, w.State.ProjectPanels.Count);
-            Assert.Equal(new[] { "Gamma", "Beta", "Alpha" }, Lines(w));
-            ProjectPanel alpha = w.State.ProjectPanels.Last();
-            Press(alpha);
-            DragEventArgs e = DragArgs(alpha);
-            w.Window_DragOver(alpha, e);
+            try
+            {
+                Window w = NewColony(16);
+                w.Width = 400;
+                Application.DoEvents();
+                // Beta's 16 cages wrap onto the next row, so Beta has two panels.
+                Assert.Equal(4, w.State.ProjectPanels.Count);
+                Assert.Equal(new[] { "Gamma", "Beta", "Alpha" }, Lines(w));
+                ProjectPanel alpha = w.State.ProjectPanels.Last();
+                Press(alpha);
+                DragEventArgs e = DragArgs(alpha);
+                w.Window_DragOver(alpha, e);
 
-            List<ProjectSeparator> separators = w.State.Overlay.Controls.OfType<ProjectSeparator>().ToList();
-            Assert.Equal(4, separators.Count);
-            ProjectSeparator beforeBeta = separators[1];
-            Assert.Equal(w.State.ProjectPanels.First(pp => pp.project.id == "Beta").Left - ProjectSeparator.WIDTH, beforeBeta.Left);
-            Raise(beforeBeta, "OnDragEnter", e);
-            Raise(beforeBeta, "OnDragDrop", e);
-            w.ErasePlexiglass();
-            Assert.Null(w.State.Overlay);
-            Assert.True(separators.All(s => s.IsDisposed));
-            Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
-            Assert.Equal("Custom", w.sortProjectCombo.Text);
-            Assert.True(w.colonyInfoPanel.Visible);
+                List<ProjectSeparator> separators = w.State.Overlay.Controls.OfType<ProjectSeparator>().ToList();
+                Assert.Equal(4, separators.Count);
+                ProjectSeparator beforeBeta = separators[1];
+                Assert.Equal(w.State.ProjectPanels.First(pp => pp.project.id == "Beta").Left - ProjectSeparator.WIDTH, beforeBeta.Left);
+                Raise(beforeBeta, "OnDragEnter", e);
+                Raise(beforeBeta, "OnDragDrop", e);
+                w.ErasePlexiglass();
+                Assert.Null(w.State.Overlay);
+                Assert.True(separators.All(s => s.IsDisposed));
+                Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
+                Assert.Equal("Custom", w.sortProjectCombo.Text);
+                Assert.True(w.colonyInfoPanel.Visible);
 
-            Undo(w);
-            Assert.Equal(new[] { "Gamma", "Beta", "Alpha" }, Lines(w));
-            Redo(w);
-            Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
-            Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, w.State.ProjectPanels.Select(pp => pp.project.id).Distinct());
-            Assert.True(Settings.Default.ProjectSortAscending);
-            // In the custom order the order button leaves the mouselines as they are.
-            TestUtil.Call(w, "projectOrderButton_Click", null, EventArgs.Empty);
-            w.ShowData();
-            Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
-            w.Dispose();
+                Undo(w);
+                Assert.Equal(new[] { "Gamma", "Beta", "Alpha" }, Lines(w));
+                Redo(w);
+                Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
+                Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, w.State.ProjectPanels.Select(pp => pp.project.id).Distinct());
+                Assert.True(Settings.Default.ProjectSortAscending);
+                // In the custom order the order button leaves the mouselines as they are.
+                TestUtil.Call(w, "projectOrderButton_Click", null, EventArgs.Empty);
+                w.ShowData();
+                Assert.Equal(new[] { "Gamma", "Alpha", "Beta" }, Lines(w));
+                w.Dispose();
+            }
+            finally
+            {
+                Settings.Default.ProjectSortAscending = ascending;
+            }
         }
 
         [Fact]

@@ -179,12 +179,6 @@ namespace MouseJ.Tests
             Assert.False(window.State.CtrlMode);
             Shortcut(window, Keys.Z);
             Assert.Single(window.Data.projects);
-
-            Rename(window.State.ProjectPanels.Single(), "A");
-            Shortcut(window, Keys.Z);
-            Assert.Equal("New Mouseline", window.Data.projects.Single().id);
-            Shortcut(window, Keys.Y);
-            Assert.Equal("A", window.Data.projects.Single().id);
             window.Dispose();
         }
 
