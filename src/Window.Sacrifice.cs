@@ -28,8 +28,10 @@ namespace MouseJ
                 {
                     Animal animal = panel.Animal;
                     List<Animal> mice = CageOf(animal).Mice;
-                    actions.Add(new Memento(animal, mice.IndexOf(animal)), null);
-                    mice.Remove(animal);
+                    // By reference: Mouse2.Equals matches look-alike mice.
+                    int index = mice.FindIndex(a => a == animal);
+                    actions.Add(new Memento(animal, index), null);
+                    mice.RemoveAt(index);
                     List<SacrificedMouse2> sacMice = animal is PupLitter pups
                         ? pups.ToSacrificedMice(pups, dialog.SacDate, dialog.SacReason)
                         : new List<SacrificedMouse2> { new SacrificedMouse2((Mouse2)animal, dialog.SacDate, dialog.SacReason) };
@@ -58,7 +60,12 @@ namespace MouseJ
                 KeyEventHandler showData = (s, a) =>
                 {
                     if (a.Control && (a.KeyCode == Keys.Z || a.KeyCode == Keys.Y))
+                    {
                         ShowData();
+                        // Mono starts an edit of the current cell also as Z or Y comes up, Ctrl let go
+                        // or not: the rebuilt grid is left without one.
+                        grid.CurrentCell = null;
+                    }
                 };
                 form.KeyDown += showData;
                 grid.KeyDown += showData;
