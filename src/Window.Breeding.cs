@@ -25,6 +25,18 @@ namespace MouseJ
             return Data.projects.SelectMany(p => p.cages).First(c => c.id == animal.cageNum);
         }
 
+        /// <summary>
+        /// Takes the animal itself out of its cage, by reference (Mouse2.Equals matches look-alike
+        /// mice), and returns the place it had there.
+        /// </summary>
+        private int TakeOutOfCage(Animal animal)
+        {
+            List<Animal> mice = CageOf(animal).Mice;
+            int index = mice.FindIndex(a => a == animal);
+            mice.RemoveAt(index);
+            return index;
+        }
+
         public void recordButton_Click(object sender, EventArgs e)
         {
             Animal anim = State.GetFirstSelectedMouse().Animal;

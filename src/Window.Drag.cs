@@ -59,13 +59,11 @@ namespace MouseJ
         }
 
         /// <summary>
-        /// Adds the way from the last point seen. A press sets DragPt to MouseOrigin, so the first
-        /// point after a press starts the count again.
+        /// Adds the way from the last point seen. A press sets DragPt to MouseOrigin and the count
+        /// to 0.
         /// </summary>
         private void TrackDrag(Point screenPt)
         {
-            if (State.DragPt == State.MouseOrigin)
-                State.DragAmount = 0;
             State.DragAmount += Math.Abs(screenPt.X - State.DragPt.X) + Math.Abs(screenPt.Y - State.DragPt.Y);
             State.DragPt = screenPt;
         }

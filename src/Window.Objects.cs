@@ -138,11 +138,7 @@ namespace MouseJ
             TupleList<Memento, Memento> log = new TupleList<Memento, Memento>();
             foreach (MousePanel panel in State.SelectedMice.ToList())
             {
-                List<Animal> mice = CageOf(panel.Animal).Mice;
-                // By reference: Mouse2.Equals matches look-alike mice.
-                int index = mice.FindIndex(a => a == panel.Animal);
-                mice.RemoveAt(index);
-                log.Add(new Memento(panel.Animal, index), null);
+                log.Add(new Memento(panel.Animal, TakeOutOfCage(panel.Animal)), null);
             }
             ActionLogs.AddAction(log);
             Renderer.RepaintMousePanels();

@@ -27,11 +27,7 @@ namespace MouseJ
                 foreach (MousePanel panel in State.SelectedMice)
                 {
                     Animal animal = panel.Animal;
-                    List<Animal> mice = CageOf(animal).Mice;
-                    // By reference: Mouse2.Equals matches look-alike mice.
-                    int index = mice.FindIndex(a => a == animal);
-                    actions.Add(new Memento(animal, index), null);
-                    mice.RemoveAt(index);
+                    actions.Add(new Memento(animal, TakeOutOfCage(animal)), null);
                     List<SacrificedMouse2> sacMice = animal is PupLitter pups
                         ? pups.ToSacrificedMice(pups, dialog.SacDate, dialog.SacReason)
                         : new List<SacrificedMouse2> { new SacrificedMouse2((Mouse2)animal, dialog.SacDate, dialog.SacReason) };

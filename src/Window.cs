@@ -270,8 +270,7 @@ namespace MouseJ
         {
             if (sortProjectCombo.Text == "Custom")
                 return;
-            else
-                Settings.Default.ProjectSortAscending = !Settings.Default.ProjectSortAscending;
+            Settings.Default.ProjectSortAscending = !Settings.Default.ProjectSortAscending;
             UpdateOrderButtons();
             Renderer.RepaintAll();
         }
