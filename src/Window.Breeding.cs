@@ -22,7 +22,7 @@ namespace MouseJ
 
         private Cage CageOf(Animal animal)
         {
-            return Data.projects.SelectMany(p => p.cages).First(c => c.id == animal.cageNum);
+            return Data.projects.SelectMany(p => p.cages).First(c => c.id == animal.cageNum && c.project == animal.project);
         }
 
         /// <summary>

@@ -126,6 +126,13 @@ namespace MouseJ.Forms
             // If the download was canceled, exit handler
             if (e.Cancelled)
                 return;
+            // A failed download leaves no whole installer to start.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Errors occurred while downloading.");
+                updateButton.Text = "Update";
+                return;
+            }
 
             Process.Start(fileName);
             this.Close();

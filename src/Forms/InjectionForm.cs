@@ -95,6 +95,8 @@ namespace MouseJ.Forms
                 Brush b = new SolidBrush(Color.FromName(n));
                 g.DrawString(n, f, Brushes.Black, r.X, r.Top);
                 g.FillRectangle(b, r.Right - 16, r.Y + 1, 14, 14);
+                f.Dispose();
+                b.Dispose();
                 e.DrawFocusRectangle();
             }
         }

@@ -58,6 +58,8 @@ namespace MouseJ.Forms
     {
       SacrificedMouse2 mouse = new SacrificedMouse2();
       sacList.Add(mouse);
+      // The row the user typed into is the one above the new-record row that e.Row now holds.
+      sacGrid.Rows[e.Row.Index - 1].Cells["index"].Value = sacList.Count - 1;
       TupleList<Memento, Memento> actions = new TupleList<Memento, Memento>();
       // A null "before" state records that the entry was created.
       actions.Add(null, new Memento(mouse));
@@ -192,7 +194,7 @@ namespace MouseJ.Forms
         {
           // Cage panels are selected first. Mouse panels are searched only after
           // RepaintMousePanels has run.
-          if (panel.Cage.id == mouse.cageNum)
+          if (panel.Cage.id == mouse.cageNum && panel.Cage.project == mouse.project)
           {
             panel.SelectPanel();
             break;
@@ -228,8 +230,8 @@ namespace MouseJ.Forms
     {
       foreach (DataGridViewRow gridRow in sacGrid.Rows)
       {
-        int listIndex = (int)gridRow.Cells["index"].Value;
-        if (listIndex > removedIndex)
+        // The new-record row at the bottom holds no index.
+        if (gridRow.Cells["index"].Value is int listIndex && listIndex > removedIndex)
         {
           gridRow.Cells["index"].Value = listIndex - 1;
         }
@@ -251,10 +253,11 @@ namespace MouseJ.Forms
         return;
       }
       // The loop runs backwards so that removing a row does not skip the row after it. Only
-      // records strictly earlier than the chosen date are removed.
+      // records strictly earlier than the chosen date are removed; a row without a date, such as
+      // the new-record row, stays.
       for (int i = sacGrid.Rows.Count - 1; i >= 0; --i)
       {
-        if ((DateTime)sacGrid.Rows[i].Cells["sacDate"].Value < cleanUpDate)
+        if (sacGrid.Rows[i].Cells["sacDate"].Value is DateTime date && date < cleanUpDate)
         {
           int listIndex = GetListIndex(i);
           sacList.RemoveAt(listIndex);

@@ -28,7 +28,8 @@ namespace MouseJ.Forms
             this.window = window;
             this.results = new List<Tuple<CagePanel, Animal>>();
             this.selectedIndex = 0;
-            this.criteriaChanged = false;
+            // The first search builds the list even when no filter was changed.
+            this.criteriaChanged = true;
             this.advanced = false;
             foreach (Serializable.MyTuple<String, String> p in
                  window.Data.injectionColors) {

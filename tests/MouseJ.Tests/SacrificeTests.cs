@@ -207,6 +207,22 @@ namespace MouseJ.Tests
         }
 
         [Fact]
+        public void AMouseRestoredToACageIdThatAnotherMouselineAlsoHasIsSelectedAndSacrificedFromItsOwnCage()
+        {
+            Window window = NewColony();
+            AddSacrificed(window, "S1", "Q", "C1", new DateTime(2024, 5, 5));
+            InForm(window, "sacListMenuItem_Click", form =>
+            {
+                Grid(form).Rows[0].Selected = true;
+                ((Button)form.Controls["restoreButton"]).PerformClick();
+            });
+            TestUtil.Answer(() => window.sacButton.PerformClick(), Sacrifice("cull"));
+            Assert.Empty(window.Data.GetProject("Q").cages.Single().Mice);
+            Assert.Equal(3, CageOf(window, "C1").Mice.Count);
+            window.Dispose();
+        }
+
+        [Fact]
         public void ADateCellIsEditedWithADatePicker()
         {
             Window window = NewColony();
@@ -319,20 +335,22 @@ namespace MouseJ.Tests
         public void EachSearchSelectsTheNextMatchThenTheEndIsSaid()
         {
             Window window = NewColony();
-            string[] seen = new string[2];
+            string[] seen = new string[3];
             List<string> said = new List<string>();
             InForm(window, "searchMenuItem_Click", form =>
             {
                 Control text = form.Controls.Find("searchText", true)[0];
-                text.Text = "ko";
-                for (int i = 0; i < 2; i++)
+                // The first search, with no filter changed, matches every animal.
+                for (int i = 0; i < 3; i++)
                 {
                     Key(text, Keys.Enter);
                     seen[i] = window.State.SelectedCages.Single().Cage.id + "/" + ((Mouse2)window.State.SelectedMice.Single().Animal).id;
+                    if (i == 0)
+                        text.Text = "ko";
                 }
                 TestUtil.Answer(() => Key(text, Keys.Enter), Note(said));
             });
-            Assert.Equal(new[] { "C1/M1", "C2/M2" }, seen);
+            Assert.Equal(new[] { "C1/F1", "C1/M1", "C2/M2" }, seen);
             Assert.Equal(new[] { "End of search results." }, said);
             window.Dispose();
         }

@@ -143,13 +143,29 @@ namespace MouseJ.Tests
                     TestUtil.AllControls(form).OfType<Button>().Single(b => b.Text == "Update").PerformClick();
                     return DialogResult.None;
                 }));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "MouseJ_setup.exe")), File.ReadAllBytes(download));
+                // A download that fails, here as the server goes away, is said and starts nothing.
+                Form versionForm = null;
+                TestUtil.Answer(() => window.Open(file), (Func<Form, DialogResult>)(form =>
+                {
+                    versionForm = form;
+                    server.Kill();
+                    server.WaitForExit();
+                    TestUtil.AllControls(form).OfType<Button>().Single(b => b.Text == "Update").PerformClick();
+                    return DialogResult.None;
+                }), (Func<Form, DialogResult>)(box =>
+                {
+                    versionForm.DialogResult = DialogResult.Cancel;
+                    return DialogResult.OK;
+                }));
+                Assert.Contains("Errors occurred while downloading.", TestUtil.Answered.Last());
             }
             finally
             {
-                server.Kill();
+                if (!server.HasExited)
+                    server.Kill();
             }
             Assert.Equal("MouseJ 1.0.7.0 is required to open the file (Current: 1.0.6.6). MouseJ 1.0.7.0 is currently available.", text);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "MouseJ_setup.exe")), File.ReadAllBytes(download));
             Assert.Empty(window.Data.projects);
             Close(window);
         }
