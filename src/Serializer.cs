@@ -447,13 +447,16 @@ namespace MouseJ {
         }
 
         /// <summary>
-        /// Notifies UI with "Finished" notice once the background worker is done.
+        /// Notifies UI with "Finished" notice, or the failure, once the background worker is done.
         /// </summary>
         /// <param name="sender">N/A</param>
         /// <param name="e">N/A</param>
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             progressWindow.label.Text = "Finished!";
             progressWindow.Close();
+            if (e.Error != null) {
+                MessageBox.Show("Failed to save " + excelFileName + ". " + e.Error.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
         }
 
         /// <summary>

@@ -128,5 +128,21 @@ namespace MouseJ.Tests
                 Assert.Equal("Colony No.", excel.Workbook.Worksheets["Current"].Cells[Serializer.HEADER_ROW, 1].Text);
             File.Delete(file);
         }
+
+        [Fact]
+        public void AnExportThatFailsSaysSoInsteadOfFinished()
+        {
+            string folder = TestUtil.TempFile(".xlsx");
+            Directory.CreateDirectory(folder);
+            Window window = TestUtil.NewWindow();
+            TestUtil.Answer(() =>
+            {
+                window.Serializer.SaveAsExcel(new Data(), folder);
+                Assert.True(TestUtil.WaitFor(() => !System.Windows.Forms.Application.OpenForms.OfType<Forms.ProgressWindow>().Any()));
+            }, System.Windows.Forms.DialogResult.OK);
+            Assert.StartsWith("Save: Failed to save " + folder + ". ", TestUtil.Answered.Last());
+            window.Dispose();
+            Directory.Delete(folder);
+        }
     }
 }
