@@ -711,8 +711,10 @@ namespace MouseJ {
                 " by " + data.lastModifiedUser
             };
 
-            for (int i = 1; i <= modifiedStamp.Length; i++) {
-                ws.Cells[1, i].Value = modifiedStamp[i - 1];
+            if (Properties.Settings.Default.ExportLastModified) {
+                for (int i = 1; i <= modifiedStamp.Length; i++) {
+                    ws.Cells[1, i].Value = modifiedStamp[i - 1];
+                }
             }
 
                 // Excel headers
