@@ -21,8 +21,10 @@ namespace MouseJ.Serializable {
         /// Serializes an object.
         /// </summary>
         public void Serialize(string fileName) {
-            // FileMode.Create replaces any user file already there.
+            // A user file already there is deleted first, since Windows will not create over a
+            // hidden file.
             string modifiedName = UserInfo.GetModifiedName(fileName);
+            File.Delete(modifiedName);
             using (FileStream writer = new FileStream(modifiedName, FileMode.Create)) {
                 DataContractSerializer ser = new DataContractSerializer(typeof(UserInfo));
 
@@ -83,7 +85,7 @@ namespace MouseJ.Serializable {
 
         public static string GetModifiedName(string fileName) {
             // For example, "dir\colony.dat" maps to "dir\~$colony.dat".
-            return Path.GetDirectoryName(fileName) + "\\~$" + Path.GetFileName(fileName);
+            return Path.Combine(Path.GetDirectoryName(fileName), "~$" + Path.GetFileName(fileName));
         }
     }
 }
