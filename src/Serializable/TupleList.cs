@@ -65,14 +65,14 @@ namespace MouseJ.Serializable {
         public override string ToString() {
             if (this.Count == 0)
                 return "[]";
-            return ToStringHelper(this.Count - 1);
+            return ToStringHelper(this.Count - 1) + "]";
         }
 
         public string ToStringHelper(int count) {
             if (count < 0)
                 return "[";
             string comma = count == 0 ? "" : ", ";
-            return ToStringHelper(count - 1) + comma + base[count].ToString() + "]";
+            return ToStringHelper(count - 1) + comma + base[count].ToString();
         }
     }
 
@@ -111,7 +111,7 @@ namespace MouseJ.Serializable {
         }
 
         public override string ToString() {
-            return "(" + Item1.ToString() + ", " + Item2.ToString() + ")";
+            return "(" + Item1 + ", " + Item2 + ")";
         }
     }
 }
