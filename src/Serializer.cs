@@ -447,13 +447,16 @@ namespace MouseJ {
         }
 
         /// <summary>
-        /// Notifies UI with "Finished" notice once the background worker is done.
+        /// Notifies UI with "Finished" notice, or the failure, once the background worker is done.
         /// </summary>
         /// <param name="sender">N/A</param>
         /// <param name="e">N/A</param>
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             progressWindow.label.Text = "Finished!";
             progressWindow.Close();
+            if (e.Error != null) {
+                MessageBox.Show("Failed to save " + excelFileName + ". " + e.Error.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
         }
 
         /// <summary>
@@ -708,8 +711,10 @@ namespace MouseJ {
                 " by " + data.lastModifiedUser
             };
 
-            for (int i = 1; i <= modifiedStamp.Length; i++) {
-                ws.Cells[1, i].Value = modifiedStamp[i - 1];
+            if (Properties.Settings.Default.ExportLastModified) {
+                for (int i = 1; i <= modifiedStamp.Length; i++) {
+                    ws.Cells[1, i].Value = modifiedStamp[i - 1];
+                }
             }
 
                 // Excel headers
