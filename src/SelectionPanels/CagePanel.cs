@@ -413,11 +413,15 @@ namespace MouseJ.SelectionPanels {
 			Panel container = window.cageContainer.Panel2;
 			// A leave event raised while the pointer is still inside this panel and the container,
 			// such as when it moves onto the label or icon, keeps the hover look.
-			if (Selected || (this.ClientRectangle.Contains(this.PointToClient(MousePosition)) && container.ClientRectangle.Contains(container.PointToClient(MousePosition)))) {
+			if (this.ClientRectangle.Contains(this.PointToClient(MousePosition)) && container.ClientRectangle.Contains(container.PointToClient(MousePosition))) {
 				return;
 			}
 
 			Hovered = false;
+			if (Selected) {
+				return;
+			}
+
 			this.BackgroundImage = (Image)ImageLib.CageBG;
 		}
 	}

@@ -438,13 +438,16 @@ namespace MouseJ.SelectionPanels
 
             // Leave events also fire when the pointer moves onto a child icon or label; hover
             // stays while the pointer is still inside this tile and the mouse container.
-            if (Selected || ClientRectangle.Contains(PointToClient(MousePosition))
+            if (ClientRectangle.Contains(PointToClient(MousePosition))
                 && splitPanel.ClientRectangle.Contains(splitPanel.PointToClient(MousePosition)))
             {
                 return;
             }
 
             Hovered = false;
+            if (Selected)
+                return;
+
             BackgroundImage = ImageLib.MouseBG(Animal);
         }
 
