@@ -547,6 +547,7 @@ namespace MouseJ.SelectionPanels
         private string id;
         public Label label;
         private TextBox textbox;
+        private ToolTip toolTip;
 
         public PanelLabel(Renderer renderer, SelectablePanel parent, bool editable, WindowState state, Data data, ActionLog actionLog, string id)
         {
@@ -598,8 +599,12 @@ namespace MouseJ.SelectionPanels
 
         private void Label_MouseHover(object sender, EventArgs e)
         {
-            ToolTip tt = new ToolTip();
-            tt.SetToolTip(label, label.Text);
+            if (toolTip == null)
+            {
+                toolTip = new ToolTip();
+                Disposed += (s, a) => toolTip.Dispose();
+            }
+            toolTip.SetToolTip(label, label.Text);
         }
 
         private void Label_SizeChanged(object sender, EventArgs e)

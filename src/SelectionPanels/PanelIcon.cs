@@ -10,6 +10,7 @@ namespace MouseJ.SelectionPanels {
 
 		private SelectablePanel parent;
 		private string toolTip;
+		private System.Windows.Forms.ToolTip tip;
 		public System.Drawing.Image image;
 
 		public PanelIcon(string toolTip, SelectablePanel parent, System.Drawing.Bitmap image) {
@@ -32,11 +33,15 @@ namespace MouseJ.SelectionPanels {
 		}
 
 		/// <summary>
-		/// A new ToolTip is created on every hover to show this icon's text.
+		/// The ToolTip that shows this icon's text is created on the first hover and reused, and
+		/// goes with the icon.
 		/// </summary>
 		private void OnMouseHover(object sender, EventArgs e) {
-			System.Windows.Forms.ToolTip m = new System.Windows.Forms.ToolTip();
-			m.SetToolTip(this, toolTip);
+			if (tip == null) {
+				tip = new System.Windows.Forms.ToolTip();
+				Disposed += (s, a) => tip.Dispose();
+			}
+			tip.SetToolTip(this, toolTip);
 		}
 	}
 }
