@@ -329,8 +329,8 @@ namespace MouseJ.SelectionPanels {
 					SelectAndRepaint();
 				}
 
-				// A new menu is built on every right-click and assigned to the window, replacing
-				// the previous one.
+				// A new menu is built on every right-click and assigned to the window, and the
+				// previous one is disposed.
 				ContextMenuStrip cms = new ContextMenuStrip();
 				ToolStripMenuItem item1 = new ToolStripMenuItem("Edit");
 				ToolStripMenuItem item2 = new ToolStripMenuItem("Delete");
@@ -339,6 +339,8 @@ namespace MouseJ.SelectionPanels {
 				item2.Click += window.deleteCageButton_Click;
 
 				cms.Items.AddRange(new ToolStripItem[] { item1, item2 });
+				menu?.Dispose();
+				menu = cms;
 				window.ContextMenuStrip = cms;
 				renderer.UpdatePanelVisible();
 			}

@@ -274,7 +274,10 @@ namespace MouseJ.SelectionPanels
                 }
 
                 // The strip is attached to the window rather than shown here, so the window
-                // displays it on the right-click; a fresh strip is built on every right press.
+                // displays it on the right-click; a fresh strip is built on every right press, and
+                // the one of the press before is disposed.
+                menu?.Dispose();
+                menu = strip;
                 window.ContextMenuStrip = strip;
             }
 
@@ -470,6 +473,10 @@ namespace MouseJ.SelectionPanels
         protected WindowState state;
 
         public bool Hovered { get; protected set; }
+        /// <summary>
+        /// The menu of the last right press; the next right press disposes it.
+        /// </summary>
+        protected static ContextMenuStrip menu;
         public abstract void OnMouseEnter(object sender, EventArgs e);
         public abstract void OnMouseLeave(object sender, EventArgs e);
         public SerializableObject Obj { get; private set; }
