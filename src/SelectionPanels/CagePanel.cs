@@ -296,7 +296,7 @@ namespace MouseJ.SelectionPanels {
 					/*
 					 * Deslect cages, select from cage selection origin to this one in increasing order
 					 */
-					if (state.CageSelectionOrigin < Index) {
+					if (state.CageSelectionOrigin <= Index) {
 						for (int i = state.CageSelectionOrigin; i <= Index; i++) {
 							state.CagePanels[i].SelectPanel();
 						}

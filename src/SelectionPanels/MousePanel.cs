@@ -173,7 +173,7 @@ namespace MouseJ.SelectionPanels
                 else if (state.ShiftMode)
                 {
                     renderer.DeselectAllMice();
-                    if (state.MouseSelectionOrigin < Index)
+                    if (state.MouseSelectionOrigin <= Index)
                     {
                         // MouseSelectionOrigin and Index must both be valid positions in
                         // MousePanels, since the loops index it directly.

@@ -92,10 +92,10 @@ namespace MouseJ.SelectionPanels {
             }
             else if (state.ShiftMode) {
                 // Cage selections are cleared, while existing project selections stay. The range
-                // includes both ends in either direction. If the anchor is this panel, nothing new
-                // is selected.
+                // includes both ends in either direction. If the anchor is this panel, only it is
+                // selected.
                 renderer.DeselectAllCages();
-                if (state.ProjectSelectionOrigin < Index) {
+                if (state.ProjectSelectionOrigin <= Index) {
                     for (int i = state.ProjectSelectionOrigin; i <= Index; i++) {
                         state.ProjectPanels[i].SelectPanel();
                     }
