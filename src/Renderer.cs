@@ -533,8 +533,8 @@ namespace MouseJ
                 }
             }
             // The new-project button follows the last project, so it moves only when the layout
-            // from the first changed project onward was rebuilt.
-            if (finalized && state.NewProjButton != null)
+            // from the first changed project onward was rebuilt; with no projects it is made anew.
+            if ((finalized || projects.Count == 0) && state.NewProjButton != null)
             {
                 state.NewProjButton.Dispose();
                 state.NewProjButton = null;
@@ -759,6 +759,7 @@ namespace MouseJ
                 if (!Settings.Default.MouseSortAscending)
                     mice.Reverse();
                 int cagePosition = 0;
+                rowNum = miceSpotsSoFar / mouseRowSize;
                 Point border = new Point(MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * panelSwitch, rowNum * (MOUSE_SEPARATION + size) + MOUSE_OFFSET_Y);
                 foreach (Animal m in cage.Mice)
                 {
