@@ -296,7 +296,7 @@ namespace MouseJ.SelectionPanels {
 					/*
 					 * Deslect cages, select from cage selection origin to this one in increasing order
 					 */
-					if (state.CageSelectionOrigin < Index) {
+					if (state.CageSelectionOrigin <= Index) {
 						for (int i = state.CageSelectionOrigin; i <= Index; i++) {
 							state.CagePanels[i].SelectPanel();
 						}
@@ -329,8 +329,8 @@ namespace MouseJ.SelectionPanels {
 					SelectAndRepaint();
 				}
 
-				// A new menu is built on every right-click and assigned to the window, replacing
-				// the previous one.
+				// A new menu is built on every right-click and assigned to the window, and the
+				// previous one is disposed.
 				ContextMenuStrip cms = new ContextMenuStrip();
 				ToolStripMenuItem item1 = new ToolStripMenuItem("Edit");
 				ToolStripMenuItem item2 = new ToolStripMenuItem("Delete");
@@ -339,6 +339,8 @@ namespace MouseJ.SelectionPanels {
 				item2.Click += window.deleteCageButton_Click;
 
 				cms.Items.AddRange(new ToolStripItem[] { item1, item2 });
+				menu?.Dispose();
+				menu = cms;
 				window.ContextMenuStrip = cms;
 				renderer.UpdatePanelVisible();
 			}
@@ -413,11 +415,15 @@ namespace MouseJ.SelectionPanels {
 			Panel container = window.cageContainer.Panel2;
 			// A leave event raised while the pointer is still inside this panel and the container,
 			// such as when it moves onto the label or icon, keeps the hover look.
-			if (Selected || (this.ClientRectangle.Contains(this.PointToClient(MousePosition)) && container.ClientRectangle.Contains(container.PointToClient(MousePosition)))) {
+			if (this.ClientRectangle.Contains(this.PointToClient(MousePosition)) && container.ClientRectangle.Contains(container.PointToClient(MousePosition))) {
 				return;
 			}
 
 			Hovered = false;
+			if (Selected) {
+				return;
+			}
+
 			this.BackgroundImage = (Image)ImageLib.CageBG;
 		}
 	}

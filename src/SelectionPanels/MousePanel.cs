@@ -173,7 +173,7 @@ namespace MouseJ.SelectionPanels
                 else if (state.ShiftMode)
                 {
                     renderer.DeselectAllMice();
-                    if (state.MouseSelectionOrigin < Index)
+                    if (state.MouseSelectionOrigin <= Index)
                     {
                         // MouseSelectionOrigin and Index must both be valid positions in
                         // MousePanels, since the loops index it directly.
@@ -274,7 +274,10 @@ namespace MouseJ.SelectionPanels
                 }
 
                 // The strip is attached to the window rather than shown here, so the window
-                // displays it on the right-click; a fresh strip is built on every right press.
+                // displays it on the right-click; a fresh strip is built on every right press, and
+                // the one of the press before is disposed.
+                menu?.Dispose();
+                menu = strip;
                 window.ContextMenuStrip = strip;
             }
 
@@ -438,13 +441,16 @@ namespace MouseJ.SelectionPanels
 
             // Leave events also fire when the pointer moves onto a child icon or label; hover
             // stays while the pointer is still inside this tile and the mouse container.
-            if (Selected || ClientRectangle.Contains(PointToClient(MousePosition))
+            if (ClientRectangle.Contains(PointToClient(MousePosition))
                 && splitPanel.ClientRectangle.Contains(splitPanel.PointToClient(MousePosition)))
             {
                 return;
             }
 
             Hovered = false;
+            if (Selected)
+                return;
+
             BackgroundImage = ImageLib.MouseBG(Animal);
         }
 
@@ -467,6 +473,10 @@ namespace MouseJ.SelectionPanels
         protected WindowState state;
 
         public bool Hovered { get; protected set; }
+        /// <summary>
+        /// The menu of the last right press; the next right press disposes it.
+        /// </summary>
+        protected static ContextMenuStrip menu;
         public abstract void OnMouseEnter(object sender, EventArgs e);
         public abstract void OnMouseLeave(object sender, EventArgs e);
         public SerializableObject Obj { get; private set; }
@@ -544,6 +554,7 @@ namespace MouseJ.SelectionPanels
         private string id;
         public Label label;
         private TextBox textbox;
+        private ToolTip toolTip;
 
         public PanelLabel(Renderer renderer, SelectablePanel parent, bool editable, WindowState state, Data data, ActionLog actionLog, string id)
         {
@@ -595,8 +606,12 @@ namespace MouseJ.SelectionPanels
 
         private void Label_MouseHover(object sender, EventArgs e)
         {
-            ToolTip tt = new ToolTip();
-            tt.SetToolTip(label, label.Text);
+            if (toolTip == null)
+            {
+                toolTip = new ToolTip();
+                Disposed += (s, a) => toolTip.Dispose();
+            }
+            toolTip.SetToolTip(label, label.Text);
         }
 
         private void Label_SizeChanged(object sender, EventArgs e)
