@@ -692,7 +692,7 @@ namespace MouseJ
                         cages.Sort(new CreationDateComparer());
                         break;
                     case "Number of Mice":
-                        cages.Sort(new MouseNumberComaprer());
+                        cages.Sort(new MouseNumberComparer());
                         break;
                 }
                 if (!Settings.Default.CageSortAscending)

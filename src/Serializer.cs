@@ -48,7 +48,7 @@ namespace MouseJ {
         }
 
         /// <summary>
-        /// Saves data in a binary file
+        /// Saves data in an XML file
         /// </summary>
         /// <param name="data">Colony data</param>
         /// <param name="fileName">Destination file name</param>
@@ -174,7 +174,7 @@ namespace MouseJ {
 
                 // The stream is kept in FileStrm and stays open after the read, which holds the
                 // file for this session.
-                FileStrm = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read); // exclusive read
+                FileStrm = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read); // others may only read
 
                 XmlDictionaryReaderQuotas quotas = new XmlDictionaryReaderQuotas();
                 quotas.MaxDepth = Int32.MaxValue;
@@ -318,7 +318,7 @@ namespace MouseJ {
 
             if (programVersion < requiredVersion) { // Program is not up-to-date.
                 // The file needs a newer program version, so it is not opened at all.
-                new MouseJ.Forms.DataVersionForm(data.requiredVersion.ToString()).ShowDialog();
+                new MouseJ.Forms.DataVersionForm(data.requiredVersion).ShowDialog();
                 return null;
             }
 
@@ -562,7 +562,7 @@ namespace MouseJ {
 
             for (int i = 0; i < headers.Length; i++) {
                 // An index of -1 marks a hidden column; after adding 1 it is 0 and is skipped.
-                int columnIndex = excelIndices[i] + 1; // EPpuls is 1-based
+                int columnIndex = excelIndices[i] + 1; // EPPlus is 1-based
                 if (columnIndex <= 0) {
                     continue;
                 }
@@ -595,9 +595,9 @@ namespace MouseJ {
                 }
 
                 // Add extra space at the end of each project
-                ExcelFill settingsFill = ws.Cells[currExcelRow, 1, currExcelRow, HeaderColumns].Style.Fill;
-                settingsFill.PatternType = ExcelFillStyle.Solid;
-                settingsFill.BackgroundColor.SetColor(Color.Black);
+                ExcelFill separatorFill = ws.Cells[currExcelRow, 1, currExcelRow, HeaderColumns].Style.Fill;
+                separatorFill.PatternType = ExcelFillStyle.Solid;
+                separatorFill.BackgroundColor.SetColor(Color.Black);
 
                   for (int c = 1; c <= HeaderColumns; c++) {
                 SetBorderStyle(ws.Cells[currExcelRow, c].Style.Border, ExcelBorderStyle.Thin);
@@ -656,7 +656,7 @@ namespace MouseJ {
             }
 
             // Data will never exceed the number of headers
-            String[] data = {
+            String[] values = {
                  anim.id, // Colony No.
                  mouse?.GetGenderString(), // Sex
                  anim.dob.ToShortDateString(), // DOB
@@ -679,12 +679,12 @@ namespace MouseJ {
 
             int HeaderColumns = 0;
 
-            for (int i = 0; i < data.Length; i++) {
+            for (int i = 0; i < values.Length; i++) {
                 if (excelCols[i] + 1 <= 0) {
                     continue;
                 }
 
-                ws.Cells[row, excelCols[i] + 1].Value = data[i];
+                ws.Cells[row, excelCols[i] + 1].Value = values[i];
                 HeaderColumns++;
             }
 
@@ -725,7 +725,7 @@ namespace MouseJ {
                     DeserializeIntArray(settings.DisplayExcelSacCols));
 
                 for (int i = 0; i < headers.Length; i++) {
-                    int columnIndex = excelIndices[i] + 1; // EPpuls is 1-based
+                    int columnIndex = excelIndices[i] + 1; // EPPlus is 1-based
                     if (columnIndex <= 0) {
                         continue;
                     }
@@ -738,7 +738,6 @@ namespace MouseJ {
                 }
 
                 int currExcelRow = HEADER_ROW + 1;
-                // Sacrificed entries are cast to Mouse2, so an entry of another type would throw.
                 foreach (Mouse2 mouse in data.SacrificedMice2) {
                     FillExcelRow(ws, mouse, currExcelRow, excelIndices);
                     currExcelRow++;

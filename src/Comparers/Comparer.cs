@@ -92,7 +92,7 @@ namespace MouseJ.Comparers {
         }
     }
 
-    public class MouseNumberComaprer : Comparer<Cage>
+    public class MouseNumberComparer : Comparer<Cage>
     {
         public override int Compare(Cage x, Cage y)
         {

@@ -45,9 +45,8 @@ namespace MouseJ.Serializable {
         public List<SacrificedMouse2> ToSacrificedMice(PupLitter pups, DateTime sacDate, string sacReason) {
             List<SacrificedMouse2> mice = new List<SacrificedMouse2>();
             for (int i = 0; i < pups.count; i++) {
-                String id = "";
                 mice.Add(new SacrificedMouse2(
-                    new Mouse2(id, Gender.Unknown, pups.dob, pups.project,
+                    new Mouse2("", Gender.Unknown, pups.dob, pups.project,
                         "", pups.cageNum, pups.fur, pups.father, pups.mother,
                         pups.notes, false), sacDate, sacReason));
             }
