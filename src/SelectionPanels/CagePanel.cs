@@ -52,7 +52,7 @@ namespace MouseJ.SelectionPanels {
 
 			this.Cage = cage;
 
-			this.BackgroundImage = (Image) ImageLib.CageBG;
+			this.BackgroundImage = ImageLib.CageBG;
 
 			PanelLabel label = new PanelLabel(renderer, this, true, state, window.Data, window.ActionLogs, Cage.id);
 			label.SetText(cage.id);
@@ -244,7 +244,7 @@ namespace MouseJ.SelectionPanels {
 			List<Cage> c = (List<Cage>) e.Data.GetData(typeof(List<Cage>));
 			// Cage drags are accepted only if this cage is not among them. That stops a cage from
 			// being merged into itself.
-			if((List<Animal>)e.Data.GetData(typeof(List<Animal>)) != null || (c != null && !c.Contains(Cage))) {
+			if(e.Data.GetData(typeof(List<Animal>)) != null || (c != null && !c.Contains(Cage))) {
 				e.Effect = DragDropEffects.Move;
 			}
 		}
@@ -355,7 +355,7 @@ namespace MouseJ.SelectionPanels {
 			}
 
 			base.SelectPanel();
-			this.BackgroundImage = (Image)ImageLib.CageSelectionBG;
+			this.BackgroundImage = ImageLib.CageSelectionBG;
 
 			/* Add to cages selected list */
 			state.SelectedCages.Add(this);
@@ -391,7 +391,7 @@ namespace MouseJ.SelectionPanels {
 			}
 
 			base.Deselect();
-			this.BackgroundImage = (Image) ImageLib.CageBG;
+			this.BackgroundImage = ImageLib.CageBG;
 
 			state.SelectedCages.Remove(this);
 		}
@@ -407,7 +407,7 @@ namespace MouseJ.SelectionPanels {
 				return;
 			}
 
-			this.BackgroundImage = (Image) ImageLib.CageHoverBG;
+			this.BackgroundImage = ImageLib.CageHoverBG;
 		}
 
 		public override void OnMouseLeave(object sender, EventArgs e) {
@@ -424,7 +424,7 @@ namespace MouseJ.SelectionPanels {
 				return;
 			}
 
-			this.BackgroundImage = (Image)ImageLib.CageBG;
+			this.BackgroundImage = ImageLib.CageBG;
 		}
 	}
 

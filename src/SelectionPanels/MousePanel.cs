@@ -90,27 +90,27 @@ namespace MouseJ.SelectionPanels
                 // eighth slot becomes a summary, e.g. 11 pups give 7 pup icons plus "4 more".
                 for (int i = 0; i < Math.Min(8, litter.count); i++)
                 {
-                    PanelIcon mouse = null;
+                    PanelIcon pupIcon = null;
                     if (litter.count > 8 && i == 7)
                     {
-                        mouse = new PanelIcon((litter.count - 7) + " more", this, Properties.Resources.dot);
+                        pupIcon = new PanelIcon((litter.count - 7) + " more", this, Properties.Resources.dot);
                     }
                     else
                     {
-                        mouse = new PanelIcon("P" + anim.Age, this, ImageLib.MouseImage(anim.fur, anim.Age));
+                        pupIcon = new PanelIcon("P" + anim.Age, this, ImageLib.MouseImage(anim.fur, anim.Age));
                     }
-                    mouse.Size = new Size(PUP_WIDTH, PUP_HEIGHT);
+                    pupIcon.Size = new Size(PUP_WIDTH, PUP_HEIGHT);
                     // Pups fill left to right, then wrap: index 5 lands at column 1, row 1, i.e. x
                     // = 7 + 25 = 32, y = 20 + 33 = 53.
-                    mouse.Location = new Point(
+                    pupIcon.Location = new Point(
                         MOUSE_OFFSET_X + (i % PUPS_PER_ROW) * PUP_WIDTH,
                         PUP_OFFSET_Y + (i / PUPS_PER_ROW) * PUP_HEIGHT
                     );
-                    Controls.Add(mouse);
+                    Controls.Add(pupIcon);
                 }
 
                 label.SetText(litter.count + " Pups    P" + litter.Age);
-                label.Size = new Size(PUP_LABEL_WIDTH, ICON_HEIGHT);
+                label.Size = new Size(PUP_LABEL_WIDTH, PUP_LABEL_HEIGHT);
                 label.Location = new Point(PUP_LABEL_X, PUP_LABEL_Y);
                 Controls.Add(label);
             }

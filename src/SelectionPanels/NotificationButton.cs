@@ -21,8 +21,8 @@ namespace MouseJ.SelectionPanels {
             // The count is fixed here and does not follow later changes to iconList.
             this.Text = "" + iconList.Count;
             this.Font = new Font("Arial", 5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            // Centres the badge in a 30-pixel row, matching ProjectPanel.HEIGHT.
-            this.Location = new Point(65, (30 - this.Height) / 2);
+            // Centres the badge in the cage panel's row, in its icon column.
+            this.Location = new Point(CagePanel.ICON_OFFSET_X, (CagePanel.HEIGHT - this.Height) / 2);
             this.iconList = iconList;
             this.parentLocation = parentLocation;
             this.Click += NotificationButton_Click;

@@ -26,11 +26,11 @@ namespace MouseJ.Separator
 
         public ProjectSeparator(
             Renderer renderer,
-            int prevIndex,
+            int index,
             Point location,
             List<Project> projects,
             ActionLog actionLog
-        ) : base(renderer, prevIndex, location, actionLog)
+        ) : base(renderer, index, location, actionLog)
         {
             this.projects = projects;
             Size = new Size(WIDTH, HEIGHT);
