@@ -215,7 +215,7 @@ namespace MouseJ
                 window.pupLabelPanel.Visible = false;
 
                 Animal firstMouse = state.GetFirstSelectedMouse().Animal;
-                bool allArePups = true;
+                bool allSameType = true;
                 bool project = true;
                 bool dob = true;
                 bool notes = true;
@@ -227,7 +227,7 @@ namespace MouseJ
                 bool mouseHasFather = firstMouse.father != null;
                 bool mouseHasMother = firstMouse.mother != null;
                 bool gendersSame = true;
-                bool checkBreedable = !(firstMouse is PupLitter);
+                bool anyAdultSelected = !(firstMouse is PupLitter);
                 bool pregnant = false;
                 bool pregnancyEditable = false;
                 bool maleIsSelected = false;
@@ -240,10 +240,9 @@ namespace MouseJ
                     // whether it has parents.
                     if (m != firstMouse)
                     {
-                        // allArePups actually means all selected animals share the first one's
-                        // type, whether pups or adults. The adult branch relies on that to cast
-                        // every selection to Mouse2.
-                        allArePups &= m.GetType() == firstMouse.GetType();
+                        // The adult branch relies on allSameType to cast every selection to
+                        // Mouse2.
+                        allSameType &= m.GetType() == firstMouse.GetType();
                         project &= m.project == firstMouse.project;
                         dob &= m.dob == firstMouse.dob;
                         notes &= m.notes == firstMouse.notes;
@@ -253,19 +252,18 @@ namespace MouseJ
                         // Any mouse with no creation date makes the date show "-".
                         dateCreated &= m.DateCreated != default && dateCreated && m.DateCreated == firstMouse.DateCreated;
                         fursSame &= m.fur == firstMouse.fur;
-                        checkBreedable |= !(m is PupLitter);
+                        anyAdultSelected |= !(m is PupLitter);
                     }
                 }
-                window.weanButton.Enabled = allArePups && firstMouse is PupLitter;
-                if (allArePups)
+                window.weanButton.Enabled = allSameType && firstMouse is PupLitter;
+                if (allSameType)
                 {
                     if (firstMouse is PupLitter pups)
                     {
                         window.pupLabelPanel.Visible = true;
-                        // This compares litter counts, not mothers, so the count shows only when
-                        // every litter has the same size.
-                        bool areAllFromSameMother = state.SelectedMice.All(mp => ((PupLitter)mp.Animal).count == pups.count);
-                        window.pupCountLabel.Text = "" + (areAllFromSameMother ? "" + pups.count : "-");
+                        // The count shows only when every litter has the same size.
+                        bool countsSame = state.SelectedMice.All(mp => ((PupLitter)mp.Animal).count == pups.count);
+                        window.pupCountLabel.Text = "" + (countsSame ? "" + pups.count : "-");
                     }
                     else
                     {
@@ -297,7 +295,7 @@ namespace MouseJ
                 window.pregnantBox.CheckedChanged -= window.pregnantBox_CheckedChanged;
                 window.pregnantBox.Checked = pregnant;
                 window.pregnantBox.CheckedChanged += window.pregnantBox_CheckedChanged;
-                window.recordButton.Enabled = checkBreedable;
+                window.recordButton.Enabled = anyAdultSelected;
                 // Mating needs at least one male and one female among selected adults. Both stay
                 // false for pups.
                 window.matingButton.Enabled = maleIsSelected && femaleIsSelected;
@@ -331,7 +329,7 @@ namespace MouseJ
             }
         }
 
-        private List<Project> GetCurrentViewColonies()
+        private List<Project> GetShownProjects()
         {
             // Cages whose project or id changed in the last user action are regrouped under their
             // old project with their old id. This rebuilds the layout as it was before the edit so
@@ -384,7 +382,7 @@ namespace MouseJ
         }
         public void RepaintAll(List<SerializableObject> objectsToSelect)
         {
-            List<Project> previousState = GetCurrentViewColonies();
+            List<Project> previousState = GetShownProjects();
             SortProjectsAndCages();
             List<Project> projects = window.Data.projects;
             HashSet<int> projPanelsToRemove = new HashSet<int>();
@@ -394,11 +392,10 @@ namespace MouseJ
             HashSet<int> cagePanelsToMake = new HashSet<int>();
             HashSet<int> cageButtonsToMake = new HashSet<int>();
 
-            // Despite its name this is true when projects were removed. max and min simply cover
-            // the longer and shorter list.
-            bool newProjAdded = previousState.Count > projects.Count;
-            int max = newProjAdded ? previousState.Count : projects.Count;
-            int min = newProjAdded ? projects.Count : previousState.Count;
+            // max and min simply cover the longer and shorter list.
+            bool projectsRemoved = previousState.Count > projects.Count;
+            int max = projectsRemoved ? previousState.Count : projects.Count;
+            int min = projectsRemoved ? projects.Count : previousState.Count;
             int previousCageIndex = 0;
             int afterCageIndex = 0;
             bool finalized = false;
@@ -455,9 +452,9 @@ namespace MouseJ
                     }
                     else
                     {
-                        bool couldReturn = oldCageCount > newCageCount;
+                        bool cagesRemoved = oldCageCount > newCageCount;
                         int cageMax = oldCageCount > newCageCount ? oldCageCount : newCageCount;
-                        int cageMin = couldReturn ? newCageCount : oldCageCount;
+                        int cageMin = cagesRemoved ? newCageCount : oldCageCount;
                         int cagesPerColumn = Settings.Default.CagesPerColumn;
                         // A cage count change that crosses a column boundary changes the project's
                         // width and pushes every later project, so it switches to full rebuild
@@ -541,7 +538,7 @@ namespace MouseJ
             }
 
             int projectSpotsSoFar = 0;
-            int projectBlockCombo = 0;
+            int extraBlockCount = 0;
             int cagesPerCol = Settings.Default.CagesPerColumn;
             int cageSpotsSoFar = 0;
             int projectShownCount = 0;
@@ -549,7 +546,7 @@ namespace MouseJ
             // separation. For example, a width of 800 with a 17-pixel scrollbar gives
             // (800-20-17)/94 = 8 columns.
             int projectsPerRow = (window.Width - 20 - SystemInformation.VerticalScrollBarWidth) / 94;
-            int colNum = projectSpotsSoFar / projectsPerRow;
+            int rowNum = projectSpotsSoFar / projectsPerRow;
             for (int p = 0; p < projects.Count; p++)
             {
                 Project proj = projects[p];
@@ -557,7 +554,7 @@ namespace MouseJ
                 if (projPanelsToMake.Contains(p))
                 {
                     labelLoc = new Point((projectSpotsSoFar % projectsPerRow) * 94 + 10,
-                    colNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
+                    rowNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
                 }
                 ProjectPanel projPanel = null;
                 // The loop runs one past the last cage so the final slot holds the new-cage
@@ -570,16 +567,16 @@ namespace MouseJ
                     if (c > 0 && c % cagesPerCol == 0)
                     {
                         projectSpotsSoFar++;
-                        int col = projectSpotsSoFar / projectsPerRow;
-                        bool isNewRow = colNum != col;
-                        colNum = col;
+                        int row = projectSpotsSoFar / projectsPerRow;
+                        bool isNewRow = rowNum != row;
+                        rowNum = row;
                         if (isNewRow)
                         {
                             if (projPanelsToMake.Contains(p))
                             {
                                 // Width spans all blocks on the row so far. For example, 2 extra
                                 // blocks give 3*90 + 2*4 = 278 pixels.
-                                int width = (projectBlockCombo + 1) * 90 + projectBlockCombo * 4;
+                                int width = (extraBlockCount + 1) * 90 + extraBlockCount * CAGE_SEPARATION_X;
                                 projPanel = new ProjectPanel(window, proj, labelLoc, p, width);
                                 cageContainer.Controls.Add(projPanel);
                                 // Both panels of a wrapped project go into ProjectPanels, so later
@@ -587,17 +584,17 @@ namespace MouseJ
                                 // display order.
                                 state.ProjectPanels.Insert(p + projectShownCount++, projPanel);
                                 labelLoc = new Point(10,
-                                colNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
+                                rowNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
                                 if (objectsToSelect.Contains(proj))
                                     projPanel.SelectPanel();
                             }
-                            projectBlockCombo = 0;
+                            extraBlockCount = 0;
                         }
                         else
-                            projectBlockCombo++;
+                            extraBlockCount++;
                     }
                     int cx = (projectSpotsSoFar % projectsPerRow) * 94 + 10;
-                    int cy = (c % cagesPerCol) * 32 + 75 + colNum * BLOCK_OFFSET_Y - cageContainer.VerticalScroll.Value;
+                    int cy = (c % cagesPerCol) * 32 + 75 + rowNum * BLOCK_OFFSET_Y - cageContainer.VerticalScroll.Value;
 
                     if (c == proj.cages.Count)
                     {
@@ -630,7 +627,7 @@ namespace MouseJ
                 }
                 if (projPanelsToMake.Contains(p))
                 {
-                    int width = (projectBlockCombo + 1) * 90 + projectBlockCombo * 4;
+                    int width = (extraBlockCount + 1) * 90 + extraBlockCount * CAGE_SEPARATION_X;
                     ProjectPanel pPanel = new ProjectPanel(window, proj, labelLoc, p, width);
                     if (projPanel != null)
                         pPanel.LinkPanel(projPanel);
@@ -643,16 +640,16 @@ namespace MouseJ
                 {
                     projectShownCount++;
                 }
-                projectBlockCombo = 0;
+                extraBlockCount = 0;
                 projectSpotsSoFar++;
-                colNum = projectSpotsSoFar / projectsPerRow;
+                rowNum = projectSpotsSoFar / projectsPerRow;
             }
             if (finalized || projects.Count == 0)
             {
-                NewProjectButton sp = new NewProjectButton(window);
-                sp.Location = new Point((projectSpotsSoFar % projectsPerRow) * 94 + 10, colNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
-                state.NewProjButton = sp;
-                cageContainer.Controls.Add(sp);
+                NewProjectButton newProjectButton = new NewProjectButton(window);
+                newProjectButton.Location = new Point((projectSpotsSoFar % projectsPerRow) * 94 + 10, rowNum * BLOCK_OFFSET_Y + MOUSE_OFFSET_Y - cageContainer.VerticalScroll.Value);
+                state.NewProjButton = newProjectButton;
+                cageContainer.Controls.Add(newProjectButton);
             }
             bool cageCombosEnabled = state.ProjectPanels.Count > 1;
             bool mouseCombosEnabled = state.CagePanels.Count > 1;
@@ -727,7 +724,7 @@ namespace MouseJ
             bool multiSelection = state.SelectedCages.Count > 1;
             int topOffset = multiSelection ? 20 : 0;
             int size = topOffset + 92;
-            int panelSwitch = 135;
+            int slotWidth = 135;
             int panelHeight = 94;
             int overallWidth = 0;
             int panelArrayIndex = 0;
@@ -740,8 +737,7 @@ namespace MouseJ
                 List<Animal> mice = cage.Mice;
                 // The cage's own mouse list is sorted in place, so the chosen order persists in
                 // the data.
-                string cri = window.sortMouseCombo.SelectedItem.ToString();
-                switch (cri)
+                switch (window.sortMouseCombo.SelectedItem.ToString())
                 {
                     case "Age":
                         mice.Sort(new AgeComparer());
@@ -760,7 +756,7 @@ namespace MouseJ
                     mice.Reverse();
                 int cagePosition = 0;
                 rowNum = miceSpotsSoFar / mouseRowSize;
-                Point border = new Point(MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * panelSwitch, rowNum * (MOUSE_SEPARATION + size) + MOUSE_OFFSET_Y);
+                Point border = new Point(MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * slotWidth, rowNum * (MOUSE_SEPARATION + size) + MOUSE_OFFSET_Y);
                 foreach (Animal m in cage.Mice)
                 {
                     int newRowNum = miceSpotsSoFar / mouseRowSize;
@@ -770,7 +766,7 @@ namespace MouseJ
                     {
                         if (multiSelection)
                         {
-                            overallWidth = (cagePosition) * panelSwitch - MOUSE_SEPARATION;
+                            overallWidth = (cagePosition) * slotWidth - MOUSE_SEPARATION;
                             BorderLabel label = new BorderLabel(cage.id, border)
                             {
                                 Size = new System.Drawing.Size(overallWidth, size)
@@ -781,7 +777,7 @@ namespace MouseJ
                         border = new Point(MOUSE_OFFSET_X, MOUSE_OFFSET_Y + (MOUSE_SEPARATION + size) * rowNum);
                         cagePosition = 0;
                     }
-                    int mx = MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * panelSwitch;
+                    int mx = MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * slotWidth;
                     int my = rowNum * (panelHeight + topOffset) + MOUSE_OFFSET_Y + topOffset;
                     MousePanel mPanel = new MousePanel(panelArrayIndex, new Point(mx, my), m, window);
                     panel.Controls.Add(mPanel);
@@ -798,7 +794,7 @@ namespace MouseJ
                 {
                     if (multiSelection)
                     {
-                        overallWidth = (cagePosition) * panelSwitch - MOUSE_SEPARATION;
+                        overallWidth = (cagePosition) * slotWidth - MOUSE_SEPARATION;
                         BorderLabel label = new BorderLabel(cage.id, border)
                         {
                             Size = new System.Drawing.Size(overallWidth, size)
@@ -811,16 +807,16 @@ namespace MouseJ
                 }
                 // Every cage ends with a new-mouse button that takes one slot and sits inside the
                 // cage's border.
-                NewMouseButton spawnPanel = new NewMouseButton(window, cage)
+                NewMouseButton newMouseButton = new NewMouseButton(window, cage)
                 {
-                    Location = new Point(MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * panelSwitch, rowNum * (panelHeight + topOffset) + MOUSE_OFFSET_Y + topOffset)
+                    Location = new Point(MOUSE_OFFSET_X + miceSpotsSoFar % mouseRowSize * slotWidth, rowNum * (panelHeight + topOffset) + MOUSE_OFFSET_Y + topOffset)
                 };
-                panel.Controls.Add(spawnPanel);
+                panel.Controls.Add(newMouseButton);
                 cagePosition++;
                 miceSpotsSoFar++;
                 if (multiSelection)
                 {
-                    overallWidth = (cagePosition) * panelSwitch - MOUSE_SEPARATION;
+                    overallWidth = (cagePosition) * slotWidth - MOUSE_SEPARATION;
                     BorderLabel label = new BorderLabel(cage.id, border)
                     {
                         Size = new System.Drawing.Size(overallWidth, size)
