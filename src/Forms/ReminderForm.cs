@@ -38,9 +38,9 @@ namespace MouseJ.Forms
             this.data = data;
             this.actionLog = actionLog;
 
-            Mouse2 male_mouse = anim as Mouse2;
-            this.Text = "Edit Reminders For " + ((male_mouse != null) ? male_mouse.id : "Pups");
-            embryonicRadio.Enabled = (male_mouse != null && male_mouse.isPregnant);
+            Mouse2 mouse = anim as Mouse2;
+            this.Text = "Edit Reminders For " + ((mouse != null) ? mouse.id : "Pups");
+            embryonicRadio.Enabled = (mouse != null && mouse.isPregnant);
 
             RefreshList();
         }

@@ -115,11 +115,11 @@ namespace MouseJ.Forms
     {
       // The list entry is removed before the grid row goes away. ShiftListIndices leaves the
       // deleted row alone because its index is not greater than the removed one.
-      int row = GetListIndex(e.Row.Index);
+      int listIndex = GetListIndex(e.Row.Index);
       TupleList<Memento, Memento> actions = new TupleList<Memento, Memento>();
-      actions.Add(new Memento(sacList[row]), null);
+      actions.Add(new Memento(sacList[listIndex]), null);
       sacList.RemoveAt(GetListIndex(e.Row.Index));
-      ShiftListIndices(row);
+      ShiftListIndices(listIndex);
       actionLog.AddAction(actions);
     }
 

@@ -57,7 +57,7 @@ namespace MouseJ.Forms
                 foreach (CagePanel cp in window.State.CagePanels) {
                     foreach (Animal m in cp.Cage.Mice) {
                         // search either by cage id or mouse id
-                        bool idMatch = false, gender = false, lit, advMatch = false;
+                        bool idMatch = false, genderMatch = false, ageMatch, advMatch = false;
                         // Pup or adult is decided only by whether the animal is a PupLitter.
                         if (m is PupLitter) {
                             // case of litter
@@ -68,7 +68,7 @@ namespace MouseJ.Forms
                                 searchText.Text == "";
                             // The sex filter does not apply to litters, so a litter passes
                             // whatever sex is chosen.
-                            gender = true;
+                            genderMatch = true;
                             // Litters pass the advanced step only while the advanced panel is
                             // closed. With it open, no litter ever matches.
                             advMatch = !advanced;
@@ -83,7 +83,7 @@ namespace MouseJ.Forms
                                 mouse.genotype.Contains(searchText.Text) || 
                                 searchText.Text == "";
                             // If no sex button is checked, every sex passes.
-                            gender = (mouse.gender == Gender.Male && maleButton.Checked) ||
+                            genderMatch = (mouse.gender == Gender.Male && maleButton.Checked) ||
                                 (mouse.gender == Gender.Female && femaleButton.Checked) ||
                                 (mouse.gender == Gender.Unknown && unspecifiedButton.Checked) ||
                                 (!maleButton.Checked && !femaleButton.Checked 
@@ -109,13 +109,13 @@ namespace MouseJ.Forms
                                     );
                         }
                         // search by pup and adult buttons
-                        lit = (m is PupLitter && pupsButton.Checked) ||
+                        ageMatch = (m is PupLitter && pupsButton.Checked) ||
                             (!(m is PupLitter) && adultButton.Checked) ||
                                 (!pupsButton.Checked &&
                                 !adultButton.Checked);
 
                         // concatenate results of all searches
-                        if (advMatch && gender && lit && idMatch)
+                        if (advMatch && genderMatch && ageMatch && idMatch)
                             results.Add(new Tuple<CagePanel, Animal>(cp, m));
                     }
                 }
@@ -156,7 +156,7 @@ namespace MouseJ.Forms
                 if (mousePanel.Animal == m1) {
                     mousePanel.SelectPanel();
                 }
-            // line up selected cage with top row
+            // show the info pane for the new selection
             window.Renderer.UpdatePanelVisible();
         }
 

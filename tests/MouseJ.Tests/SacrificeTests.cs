@@ -74,9 +74,9 @@ namespace MouseJ.Tests
             };
         }
 
-        static void Undo(Window window, string redo = "undo")
+        static void Undo(Window window, string action = "undo")
         {
-            TestUtil.Call(window, redo + "MenuItem_Click", null, EventArgs.Empty);
+            TestUtil.Call(window, action + "MenuItem_Click", null, EventArgs.Empty);
         }
 
         static void Key(Control control, Keys keys)
